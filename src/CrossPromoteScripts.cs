@@ -1,0 +1,216 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityScript;
+using UnityScript.Lang;
+using Boo;
+using Boo.Lang.Runtime;
+using Boo.Lang;
+using System.Collections.Generic;
+using UnityEngine.Events;
+using UnityEngine.Purchasing;
+using UnityEngine.SceneManagement;
+
+
+[Serializable]
+public class Crosslinks
+{
+	public Crosslink[] TheCrosslinks;
+}
+
+
+[Serializable]
+public class Crosslink
+{
+	public String TheName;
+	public String TheImage;
+	public String AndroidLink;
+	public String IPhonePlayerLink;
+}
+
+
+[Serializable]
+public class opC_Crosspromote : MonoBehaviour
+{
+	public String TheJsonUrl;
+	public Crosslinks LoadedCrosslinks;
+	public int TheSelectedIndex;
+	public GameObject TheCrosspromoteUiImagePrefab;
+	public GameObject TheCrosspromotePopupPrefab;
+	Texture2D TheTexture;
+	WWW www;
+	bool DontDisplay;
+	public int InstantiateAfterFrames;
+	public int VisableForFrames;
+	int TheClock;
+	public String NextScenePrefabVariable;
+	GameObject NextScenePrefab;
+	public bool DidExit;
+	
+	public opC_Crosspromote() {
+		this.TheJsonUrl = "http://www.dalletia.example/cross-promotion/cross-promotion.json";
+		this.DontDisplay = true;
+		this.InstantiateAfterFrames = 100;
+		this.VisableForFrames = 100;
+		this.NextScenePrefabVariable = "NextScenePrefabVariable";
+	}
+	
+	public virtual void TriggerIdFromSendMessage(String RecivedTriggerId) {
+		if (RecivedTriggerId == "opC_Crosspromote_NextScene") {
+			this.NextScene();
+		}
+		if (RecivedTriggerId == "opC_Crosspromote_VisitStore") {
+			this.VisitStore();
+		}
+		return;
+	}
+	
+	public virtual System.Collections.IEnumerator Start() {
+		WWW www;
+		var ThePrefab = GameObject.Find(this.NextScenePrefabVariable);
+		if (!ThePrefab) {
+			Debug.Log("Error: Did not find the NextScenePrefabVariable GameObject");
+			yield break;
+		}
+		var TheGameObjectVariableComponent = (ThePrefab.GetComponent("GameObjectVariable") as GameObjectVariable);
+		if (!TheGameObjectVariableComponent) {
+			Debug.Log("Error: Did not find the TheGameObjectVariableComponent");
+			yield break;
+		}
+		this.NextScenePrefab = TheGameObjectVariableComponent.TheGameObject;
+		www = new WWW(this.TheJsonUrl);
+		yield return www;
+		if (!String.IsNullOrEmpty(www.error)) {
+			Debug.Log(www.error);
+			this.DontDisplay = true;
+			yield break;
+		}
+		var TheLoadedJson = www.text;
+		this.LoadedCrosslinks = JsonUtility.FromJson<Crosslinks>(TheLoadedJson);
+		if (this.LoadedCrosslinks.TheCrosslinks.Length == 0) {
+			yield break;
+		}
+		var TheRandomIndex = Mathf.Round(UnityEngine.Random.Range(0, (this.LoadedCrosslinks.TheCrosslinks.Length * 1f) - 1f));
+		this.TheSelectedIndex = (int)TheRandomIndex;
+		Debug.Log("Json Loaded");
+		var TheImageUrl = this.LoadedCrosslinks.TheCrosslinks[this.TheSelectedIndex].TheImage;
+		this.TheTexture = new Texture2D(4, 4, TextureFormat.DXT1, false);
+		this.www = new WWW(TheImageUrl);
+		yield return this.www;
+		Debug.Log("Image Loaded");
+		this.DontDisplay = false;
+		if (!String.IsNullOrEmpty(this.www.error)) {
+			Debug.Log("Image Not Loaded");
+			Debug.Log(this.www.error);
+			this.DontDisplay = true;
+		}
+	}
+	
+	public virtual void FixedUpdate() {
+		if (this.TheClock == this.InstantiateAfterFrames) {
+			this.DisplayCrossPromotion();
+		}
+		if (this.TheClock == (this.InstantiateAfterFrames + this.VisableForFrames)) {
+			Debug.Log("Next Scene From Time");
+			this.NextScene();
+		}
+		this.TheClock += 1;
+		return;
+	}
+	
+	public virtual void DisplayCrossPromotion() {
+		if (this.DontDisplay) {
+			Debug.Log("Dont Display");
+			this.NextScene();
+			return;
+		}
+		this.www.LoadImageIntoTexture(this.TheTexture);
+		var NewUiImage = Instantiate(this.TheCrosspromoteUiImagePrefab);
+		var NewPopup = Instantiate(this.TheCrosspromotePopupPrefab);
+		var TheImageComponent = (NewUiImage.GetComponent(typeof(Image)) as Image);
+		TheImageComponent.sprite = Sprite.Create(this.TheTexture, new Rect(0, 0, this.TheTexture.width, this.TheTexture.height), new Vector2(0.5f, 0.5f));
+		var TheRectTransform = (NewUiImage.GetComponent(typeof(RectTransform)) as RectTransform);
+		var TheMaxScreenLength = Mathf.Max(Screen.width, Screen.height);
+		TheRectTransform.anchoredPosition = Vector2.zero;
+		TheRectTransform.sizeDelta = new Vector2(TheMaxScreenLength, TheMaxScreenLength);
+		return;
+	}
+	
+	public virtual void NextScene() {
+		if (this.DidExit) {
+			return;
+		}
+		this.DidExit = true;
+		Debug.Log("GointToNextScene");
+		Instantiate(this.NextScenePrefab);
+		return;
+	}
+	
+	public virtual void VisitStore() {
+		if (this.DidExit) {
+			return;
+		}
+		this.DidExit = true;
+		Debug.Log("Visit Store");
+		String TheStoreUrl = null;
+		Debug.Log(Application.platform);
+		{ var ThePlatform = Application.platform;
+		if (ThePlatform == RuntimePlatform.OSXEditor || ThePlatform == RuntimePlatform.WindowsEditor) {
+			TheStoreUrl = this.LoadedCrosslinks.TheCrosslinks[this.TheSelectedIndex].AndroidLink;
+		}
+		else if (ThePlatform == RuntimePlatform.Android) {
+			TheStoreUrl = this.LoadedCrosslinks.TheCrosslinks[this.TheSelectedIndex].AndroidLink;
+		}
+		else if (ThePlatform == RuntimePlatform.IPhonePlayer) {
+			TheStoreUrl = this.LoadedCrosslinks.TheCrosslinks[this.TheSelectedIndex].IPhonePlayerLink;
+		}
+		else {
+			Debug.Log("No store for this platform");
+			this.DidExit = false;
+			this.NextScene();
+		} }
+		if (!String.IsNullOrEmpty(TheStoreUrl)) {
+			Application.OpenURL(TheStoreUrl);
+			this.DidExit = false;
+			this.NextScene();
+		}
+		return;
+	}
+	
+	public virtual void Main() {
+		return;
+	}
+}
+
+
+[Serializable]
+public class CrossPromotePopup : MonoBehaviour
+{
+	public GameObject VisitGameObject;
+	public GameObject NextSceneGameObject;
+	
+	public virtual void Start() {
+		var TheUiHandlerScript = GlobalVariables.UiHandlerScript;
+		var Style = "small";
+		if (Style == "small") {
+			TheUiHandlerScript.Init(this.gameObject);
+			TheUiHandlerScript.New("Popup");
+			TheUiHandlerScript.New("Row");
+			TheUiHandlerScript.New("Column");
+			TheUiHandlerScript.New("InlineContainer");
+			TheUiHandlerScript.Button("Button", "Visit Store", this.VisitGameObject);
+			TheUiHandlerScript.Button("Button", "No thanks", this.NextSceneGameObject);
+			TheUiHandlerScript.End();
+			TheUiHandlerScript.End();
+			TheUiHandlerScript.End();
+			TheUiHandlerScript.End();
+			TheUiHandlerScript.Draw();
+		}
+		return;
+	}
+	
+	public virtual void Main() {
+		return;
+	}
+}

@@ -1,0 +1,49 @@
+using System;
+using UnityEngine;
+using UnityScript;
+using UnityScript.Lang;
+using Boo;
+using Boo.Lang.Runtime;
+using Boo.Lang;
+using System.IO;
+using UnityEngine.Events;
+using UnityEngine.Purchasing;
+using UnityEngine.SceneManagement;
+
+
+[Serializable]
+public class ScreenShotMovie : MonoBehaviour
+{
+	public String folder;
+	public int frameRate;
+	String realFolder;
+	
+	public ScreenShotMovie() {
+		this.folder = "ScreenshotFolder";
+		this.frameRate = 25;
+		this.realFolder = String.Empty;
+	}
+	
+	public virtual void Start() {
+		this.realFolder = this.folder;
+		{
+			var i = 1;
+			while (Directory.Exists(this.realFolder)) {
+				this.realFolder = (this.folder + i);
+				++i;
+			}
+		}
+		Directory.CreateDirectory(this.realFolder);
+		return;
+	}
+	
+	public virtual void Update() {
+		var filename = String.Format("{0}/{1:D04} shot.png", this.realFolder, Time.frameCount);
+		Debug.Log(filename);
+		return;
+	}
+	
+	public virtual void Main() {
+		return;
+	}
+}

@@ -1,0 +1,58 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityScript;
+using UnityScript.Lang;
+using Boo;
+using Boo.Lang.Runtime;
+using Boo.Lang;
+using System.IO;
+using UnityEngine.Events;
+using UnityEngine.Purchasing;
+using UnityEngine.SceneManagement;
+
+
+[Serializable]
+public class UpdatesDebug : MonoBehaviour
+{
+	public String folder;
+	Text TextComponent;
+	int i;
+	String realFolder;
+	
+	public UpdatesDebug() {
+		this.folder = "ScreenshotFolder";
+		this.realFolder = String.Empty;
+	}
+	
+	public virtual void Awake() {
+		this.TextComponent = (this.GetComponent(typeof(Text)) as Text);
+		this.i = 0;
+		return;
+	}
+	
+	public virtual void Start() {
+		this.realFolder = this.folder;
+		{
+			var i = 1;
+			while (Directory.Exists(this.realFolder)) {
+				this.realFolder = (this.folder + i);
+				++i;
+			}
+		}
+		Directory.CreateDirectory(this.realFolder);
+		return;
+	}
+	
+	public virtual void Update() {
+		this.i += 1;
+		this.TextComponent.text = (i + String.Empty);
+		var filename = String.Format("{0}/{1:D04} shot.png", this.realFolder, Time.frameCount);
+		ScreenCapture.CaptureScreenshot(filename);
+		return;
+	}
+	
+	public virtual void Main() {
+		return;
+	}
+}

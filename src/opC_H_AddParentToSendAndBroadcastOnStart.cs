@@ -1,0 +1,32 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Adds the parent object as a target of the sibling broadcast and send components in Start.
+/// </summary>
+[Serializable] public class opC_H_AddParentToSendAndBroadcastOnStart : MonoBehaviour
+{
+	public bool AddToSend = true;
+	public bool AddToBroadCast = true;
+
+	public opC_H_AddParentToSendAndBroadcastOnStart () {
+	}
+
+	//---------------------------------------------------------------------------------------------
+	// Start()
+	//
+	public new void Start()
+	{
+		// Requires a parent. At the hierarchy root, transform.parent is null.
+		var TheParentGameObject = transform.parent.gameObject;
+
+		var TheBroadCastTriggerId = GetComponent(typeof(opC_H_BroadCastTriggerId)) as opC_H_BroadCastTriggerId;
+		if (TheBroadCastTriggerId && AddToBroadCast) { TheBroadCastTriggerId.AddGameObject(TheParentGameObject); }
+
+
+		var TheSendMessageTriggerId = GetComponent(typeof(opC_H_SendMessageTriggerId)) as opC_H_SendMessageTriggerId;
+		if (TheSendMessageTriggerId && AddToSend) { TheSendMessageTriggerId.AddGameObject(TheParentGameObject); }
+
+	}		
+
+}

@@ -1,0 +1,42 @@
+using System;
+using UnityEngine;
+using UnityScript;
+using UnityScript.Lang;
+using Boo;
+using Boo.Lang.Runtime;
+using Boo.Lang;
+using UnityEngine.Events;
+using UnityEngine.Purchasing;
+using UnityEngine.SceneManagement;
+
+
+[Serializable]
+public class opC_H_UtilFunctions : MonoBehaviour
+{
+	public opC_H_UtilFunctions() {
+	}
+	
+	public static int[] RandomizeBuiltinIntegerArray(int[] IntegerArray) {
+		{
+			var i = (IntegerArray.Length - 1);
+			while (i > 0) {
+				var RandomIndex = (UnityEngine.Random.Range(0, i + 1) | 0);
+				var OldValue = IntegerArray[i];
+				IntegerArray[i] = IntegerArray[RandomIndex];
+				IntegerArray[RandomIndex] = OldValue;
+				--i;
+			}
+		}
+		return IntegerArray;
+	}
+	
+	public static float ToFixed(float TheFloat, int DecimalPlaces) {
+		DecimalPlaces = (int)Mathf.Pow(10, DecimalPlaces);
+		TheFloat = (Mathf.Round((TheFloat * DecimalPlaces)) / DecimalPlaces);
+		return TheFloat;
+	}
+	
+	public virtual void Main() {
+		return;
+	}
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+[System.Serializable]
+public class UiRetinaSizeDelta : MonoBehaviour
+{
+	public float RetinaLevel;
+
+    public UiRetinaSizeDelta()
+    {
+
+
+        RetinaLevel = 2;
+    }
+
+
+
+	// Use this for initialization
+	public virtual void Awake () {
+		
+		float PPP = GlobalVariables.ThePlatformResolutionData.RetinaPixelsPerPoint;
+
+
+		RectTransform TheRectTransform = GetComponent(typeof(RectTransform)) as RectTransform;
+
+		
+		// PPP 3 and RetinaLevel 2 give 1.5, so a sizeDelta of 100x40 becomes 150x60.
+		float RetinaSize = PPP/RetinaLevel;
+		
+		
+		Vector2 V2 = TheRectTransform.sizeDelta*RetinaSize;
+
+		TheRectTransform.sizeDelta = new Vector2(V2.x,V2.y);
+
+	}
+	
+
+
+
+	
+}
