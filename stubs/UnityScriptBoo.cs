@@ -1,0 +1,40 @@
+// Stand-in for the UnityScript and Boo runtime helpers that the decompiled scripts call; not those runtimes.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityScript.Lang
+{
+	// A growable list of objects.
+	public class Array : IEnumerable
+	{
+		readonly List<object> items = new List<object>();
+		public Array() { }
+		public Array(IEnumerable values) { foreach (object v in values) this.items.Add(v); }
+		public int length { get { return this.items.Count; } }
+		public object this[int index] { get { return this.items[index]; } set { this.items[index] = value; } }
+		public void push(object value) { this.items.Add(value); }
+		public void Push(object value) { this.items.Add(value); }
+		public void Add(object value) { this.items.Add(value); }
+		public void RemoveAt(int index) { this.items.RemoveAt(index); }
+		public void Clear() { this.items.Clear(); }
+
+		public System.Array ToBuiltin(Type type)
+		{
+			System.Array a = System.Array.CreateInstance(type, this.items.Count);
+			for (int i = 0; i < this.items.Count; i++) a.SetValue(this.items[i], i);
+			return a;
+		}
+
+		public IEnumerator GetEnumerator() { return this.items.GetEnumerator(); }
+	}
+}
+
+namespace Boo.Lang.Runtime
+{
+	public static class RuntimeServices
+	{
+		public static string op_Addition(string lhs, object rhs) { return lhs + rhs; }
+		public static int UnboxInt32(object value) { return Convert.ToInt32(value); }
+	}
+}
