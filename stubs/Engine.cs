@@ -222,6 +222,7 @@ namespace UnityEngine
 				object y = c.stack.Peek().Current;
 				if (y is IEnumerator) { c.stack.Push((IEnumerator)y); continue; }
 				c.waitingFor = y;
+				c.yieldedAt = Time.frameCount;
 				return;
 			}
 			c.done = true;
@@ -231,7 +232,7 @@ namespace UnityEngine
 		{
 			foreach (Coroutine c in Coroutines.ToArray())
 			{
-				if (c.done) continue;
+				if (c.done || c.yieldedAt == Time.frameCount) continue; // a yield resumes on a later frame
 				if (!c.owner || !c.owner.gameObject.activeInHierarchy) { c.done = true; continue; }
 				IHostWait w = c.waitingFor as IHostWait;
 				if (w != null && !w.IsDone) continue;
@@ -361,7 +362,15 @@ namespace UnityEngine
 			return f.IsPublic || f.IsDefined(typeof(SerializeField), false);
 		}
 
+		static int depth;
+
 		static void CopyFields(object from, object to, Type type, Dictionary<Object, Object> map)
+		{
+			depth++;
+			try { CopyDeclaredFields(from, to, type, map); } finally { depth--; }
+		}
+
+		static void CopyDeclaredFields(object from, object to, Type type, Dictionary<Object, Object> map)
 		{
 			for (Type t = type; t != null && t != typeof(object) && t != typeof(Object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -372,9 +381,19 @@ namespace UnityEngine
 				}
 		}
 
+		static bool IsSerialisableClass(Type type)
+		{
+			return type.IsClass && depth < 7 && (type.Namespace == null || !type.Namespace.StartsWith("System")) && type.IsDefined(typeof(SerializableAttribute), false) && !typeof(Delegate).IsAssignableFrom(type) && !typeof(Object).IsAssignableFrom(type)
+				&& type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
+		}
+
 		static bool Copy(object value, Type type, Dictionary<Object, Object> map, out object result)
 		{
 			result = value;
+			// Like the engine's serialiser: null strings, arrays and serialisable classes come back empty.
+			if (value == null && type == typeof(string)) result = "";
+			else if (value == null && type.IsArray) result = Array.CreateInstance(type.GetElementType(), 0);
+			else if (value == null && IsSerialisableClass(type)) result = Activator.CreateInstance(type, true);
 			if (value == null) return true;
 			if (typeof(Object).IsAssignableFrom(type) || value is Object)
 			{
@@ -407,7 +426,7 @@ namespace UnityEngine
 				result = list;
 				return true;
 			}
-			if (type.IsDefined(typeof(SerializableAttribute), false) && !typeof(Delegate).IsAssignableFrom(type) && type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+			if (IsSerialisableClass(type))
 			{
 				object copy = Activator.CreateInstance(value.GetType(), true);
 				CopyFields(value, copy, value.GetType(), map);
