@@ -259,7 +259,9 @@ public class FidgetSpinner : MonoBehaviour {
 		float Rotz = AngleBetweenPositions(V1,V2);
 
 		// Angular velocity in degrees per second. For example, 6 degrees in 0.02 s gives 300.
-		DragVelocity = (Rotz - OldRotationZ)/ Time.deltaTime;
+		// The turn since the last frame is taken within -180..180, so crossing the angle's seam at
+		// 180 degrees does not count as a turn of nearly a whole circle the other way.
+		DragVelocity = (Mathf.Repeat(Rotz - OldRotationZ + 180, 360) - 180)/ Time.deltaTime;
 
 
 		OldRotationZ = Rotz;

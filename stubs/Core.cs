@@ -241,6 +241,7 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal object waitingFor;
+		internal int yieldedAt;
 		internal bool done;
 	}
 

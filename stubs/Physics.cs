@@ -36,7 +36,7 @@ namespace UnityEngine
 				near = Math.Max(near, Math.Min(t1, t2));
 				far = Math.Min(far, Math.Max(t1, t2));
 			}
-			if (near > far || far < 0) return false;
+			if (near > far || far < 0 || near < 0) return false; // a ray starting inside the box does not hit it
 			distance = Math.Max(near, 0);
 			return true;
 		}
