@@ -45,8 +45,6 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { if (!ReferenceEquals(obj, null)) Engine.PendingDestroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t)); }
-		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
-		public static void DontDestroyOnLoad(Object obj) { }
 	}
 
 	public sealed class GameObject : Object
@@ -80,8 +78,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return this.active; } }
 		public bool activeInHierarchy { get { return this.active && (this.theTransform.parent == null || this.theTransform.parent.gameObject.activeInHierarchy); } }
-		public string tag = "Untagged";
-		public int layer;
 
 		public void SetActive(bool value)
 		{
@@ -122,20 +118,6 @@ namespace UnityEngine
 				for (Type t = c.GetType(); t != null; t = t.BaseType)
 					if (t.Name == type && !c.destroyed) return c;
 			return null;
-		}
-
-		public Component[] GetComponents(Type type)
-		{
-			List<Component> list = new List<Component>();
-			foreach (Component c in this.components) if (type.IsInstanceOfType(c) && !c.destroyed) list.Add(c);
-			return list.ToArray();
-		}
-
-		public T[] GetComponents<T>()
-		{
-			List<T> list = new List<T>();
-			foreach (Component c in this.GetComponents(typeof(T))) list.Add((T)(object)c);
-			return list.ToArray();
 		}
 
 		void CollectInChildren(Type type, bool includeInactive, List<Component> into)
@@ -192,8 +174,6 @@ namespace UnityEngine
 				Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
 		}
 
-		public bool CompareTag(string t) { return this.tag == t; }
-
 		public static GameObject Find(string name)
 		{
 			foreach (GameObject go in Engine.Objects)
@@ -209,13 +189,10 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this.go; } }
 		public Transform transform { get { return this.go.transform; } }
 		public override string name { get { return this.go.name; } set { this.go.name = value; } }
-		public string tag { get { return this.go.tag; } set { this.go.tag = value; } }
 
 		public Component GetComponent(Type type) { return this.go.GetComponent(type); }
 		public T GetComponent<T>() { return this.go.GetComponent<T>(); }
 		public Component GetComponent(string type) { return this.go.GetComponent(type); }
-		public Component[] GetComponents(Type type) { return this.go.GetComponents(type); }
-		public T[] GetComponents<T>() { return this.go.GetComponents<T>(); }
 		public Component GetComponentInChildren(Type type) { return this.go.GetComponentInChildren(type); }
 		public T GetComponentInChildren<T>() { return this.go.GetComponentInChildren<T>(); }
 		public Component[] GetComponentsInChildren(Type type) { return this.go.GetComponentsInChildren(type); }
@@ -227,13 +204,11 @@ namespace UnityEngine
 		public void BroadcastMessage(string methodName) { this.go.BroadcastMessage(methodName); }
 		public void BroadcastMessage(string methodName, object parameter) { this.go.BroadcastMessage(methodName, parameter); }
 		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { this.go.BroadcastMessage(methodName, parameter, options); }
-		public bool CompareTag(string t) { return this.go.CompareTag(t); }
 	}
 
 	public class Behaviour : Component
 	{
 		public bool enabled = true;
-		public bool isActiveAndEnabled { get { return this.enabled && this.go.activeInHierarchy; } }
 	}
 
 	public class Coroutine
@@ -251,8 +226,6 @@ namespace UnityEngine
 		internal bool started;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -284,7 +257,6 @@ namespace UnityEngine
 		}
 
 		public Transform parent { get { return this.parentTransform; } set { this.SetParent(value, true); } }
-		public Transform root { get { return this.parentTransform == null ? this : this.parentTransform.root; } }
 		public int childCount { get { return this.children.Count; } }
 		public Transform GetChild(int index) { return this.children[index]; }
 		public IEnumerator GetEnumerator() { return this.children.ToArray().GetEnumerator(); }
@@ -356,14 +328,7 @@ namespace UnityEngine
 			}
 		}
 
-		public Vector3 forward { get { return this.rotation * Vector3.forward; } }
-		public Vector3 up { get { return this.rotation * Vector3.up; } }
-		public Vector3 right { get { return this.rotation * Vector3.right; } }
 
-		public void Translate(Vector3 translation) { this.position = this.position + this.rotation * translation; }
-		public void Translate(float x, float y, float z) { this.Translate(new Vector3(x, y, z)); }
-		public void Rotate(Vector3 eulers) { this.localRotation = this.theLocalRotation * Quaternion.Euler(eulers); }
-		public void Rotate(float x, float y, float z) { this.Rotate(new Vector3(x, y, z)); }
 	}
 
 	public sealed class RectTransform : Transform
@@ -403,15 +368,6 @@ namespace UnityEngine
 			Vector2 pivotAt = new Vector2(min.x + (max.x - min.x) * this.pivot.x, min.y + (max.y - min.y) * this.pivot.y) + this.anchoredPosition;
 			return new Rect(pivotAt.x + r.x, pivotAt.y + r.y, r.width, r.height);
 		}
-
-		public void SetSizeWithCurrentAnchors(RectTransform.Axis axis, float size)
-		{
-			Vector2 ps = this.ParentSize();
-			if (axis == Axis.Horizontal) this.sizeDelta = new Vector2(size - ps.x * (this.anchorMax.x - this.anchorMin.x), this.sizeDelta.y);
-			else this.sizeDelta = new Vector2(this.sizeDelta.x, size - ps.y * (this.anchorMax.y - this.anchorMin.y));
-		}
-
-		public enum Axis { Horizontal, Vertical }
 
 		internal override void CopyLocal(Transform old)
 		{

@@ -206,11 +206,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner)
-		{
-			foreach (Coroutine c in Coroutines) if (c.owner == (Object)owner) c.done = true;
-		}
-
 		static void Step(Coroutine c)
 		{
 			while (c.stack.Count > 0)
@@ -332,8 +327,6 @@ namespace UnityEngine
 			GameObject go = new GameObject(true);
 			go.name = source.name;
 			go.active = source.active;
-			go.tag = source.tag;
-			go.layer = source.layer;
 			map[source] = go;
 			Transform t = (Transform)Activator.CreateInstance(source.transform.GetType(), true);
 			t.CopyLocal(source.transform);

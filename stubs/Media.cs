@@ -5,7 +5,7 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, DXT1 = 10, DXT5 = 12 }
+	public enum TextureFormat { DXT1 = 10 }
 
 	public class Texture : Object
 	{
@@ -23,23 +23,16 @@ namespace UnityEngine
 		internal void Resize(int width, int height) { this.theWidth = width; this.theHeight = height; }
 	}
 
-	public class Shader : Object
-	{
-		public static Shader Find(string name) { Shader s = new Shader(); s.name = name; return s; }
-	}
-
 	public class Material : Object
 	{
 		Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
 		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 		public Vector2 mainTextureScale = Vector2.one;
-		public Shader shader;
 
 		public Material() { }
 		public Material(Material source)
 		{
 			this.name = source.name;
-			this.shader = source.shader;
 			this.mainTextureScale = source.mainTextureScale;
 			this.textures = new Dictionary<string, Texture>(source.textures);
 			this.offsets = new Dictionary<string, Vector2>(source.offsets);
@@ -59,8 +52,6 @@ namespace UnityEngine
 		Material own;
 		public bool enabled = true;
 
-		public Material sharedMaterial { get { return this.shared; } set { this.shared = value; this.own = null; } }
-
 		// Each renderer gets its own copy when first read.
 		public Material material
 		{
@@ -79,7 +70,6 @@ namespace UnityEngine
 	}
 
 	public class MeshRenderer : Renderer { }
-	public class SpriteRenderer : Renderer { public Sprite sprite; }
 
 	public class Sprite : Object
 	{
@@ -182,36 +172,29 @@ namespace UnityEngine
 		public float spatialBlend;
 		public bool isPlaying { get; private set; }
 		public void Play() { this.isPlaying = true; }
-		public void Stop() { this.isPlaying = false; }
 	}
 
-	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Loop = 2 }
 
 	public class AnimationClip : Object
 	{
 		public WrapMode wrapMode;
-		public float length = 1;
 	}
 
 	public class AnimationState
 	{
 		public WrapMode wrapMode;
-		public AnimationClip clip;
-		public string name;
 	}
 
 	// Records the clip that plays.
 	public class Animation : Behaviour
 	{
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		public AnimationClip clip;
 		public string playing;
 
 		public void AddClip(AnimationClip clip, string newName)
 		{
 			AnimationState s = new AnimationState();
-			s.clip = clip;
-			s.name = newName;
 			s.wrapMode = clip.wrapMode;
 			this.states[newName] = s;
 		}
@@ -223,11 +206,9 @@ namespace UnityEngine
 		public void CrossFade(string animation, float fadeLength)
 		{
 			if (this.states.ContainsKey(animation)) this.playing = animation;
-			else Debug.LogWarning("The animation state " + animation + " could not be played because it couldn't be found!");
+			else Debug.Log("The animation state " + animation + " could not be played because it couldn't be found!");
 		}
 
-		public bool Play(string animation) { this.CrossFade(animation, 0); return this.playing == animation; }
-		public bool IsPlaying(string name) { return this.playing == name; }
 	}
 
 	public struct AnimatorStateInfo { }
@@ -238,7 +219,5 @@ namespace UnityEngine
 	{
 		public string playing;
 		public void CrossFade(string stateName, float normalizedTransitionDuration, int layer, float normalizedTimeOffset) { this.playing = stateName; }
-		public void CrossFade(string stateName, float normalizedTransitionDuration) { this.playing = stateName; }
-		public void Play(string stateName) { this.playing = stateName; }
 	}
 }

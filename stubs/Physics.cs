@@ -56,7 +56,6 @@ namespace UnityEngine
 		public float distance;
 		public Vector3 point;
 		public Collider collider;
-		public Transform transform { get { return this.collider != null ? this.collider.transform : null; } }
 	}
 
 	[Serializable]
@@ -142,11 +141,8 @@ namespace UnityEngine
 		public bool orthographic;
 		public float orthographicSize = 5;
 		public float fieldOfView = 60;
-		public float nearClipPlane = 0.3f;
 
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
-		public int pixelWidth { get { return Screen.width; } }
-		public int pixelHeight { get { return Screen.height; } }
 
 		public static Camera main
 		{
@@ -173,12 +169,6 @@ namespace UnityEngine
 			}
 			float h = Mathf.Tan(this.fieldOfView * 0.5f * Mathf.Deg2Rad);
 			return new Ray(this.transform.position, r * new Vector3(nx * h * this.aspect, ny * h, 1));
-		}
-
-		public Vector3 ScreenToWorldPoint(Vector3 p)
-		{
-			Ray ray = this.ScreenPointToRay(p);
-			return this.orthographic ? ray.origin + ray.direction * p.z : ray.GetPoint(p.z / Vector3.Dot(ray.direction, this.transform.forward));
 		}
 
 		public Vector3 WorldToScreenPoint(Vector3 w)

@@ -14,7 +14,6 @@ namespace UnityEngine
 	{
 		public static float time;
 		public static float deltaTime = 0.02f;
-		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount;
 		internal static void Reset() { time = 0; deltaTime = 0.02f; frameCount = 0; }
 	}
@@ -25,9 +24,7 @@ namespace UnityEngine
 	{
 		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
 		public TouchPhase phase { get; set; }
-		public int tapCount { get; set; }
 	}
 
 	public static class Input
@@ -37,8 +34,6 @@ namespace UnityEngine
 		internal static HashSet<string> keys = new HashSet<string>();
 
 		public static Touch[] touches { get { return (Touch[])current.Clone(); } }
-		public static int touchCount { get { return current.Length; } }
-		public static Touch GetTouch(int index) { return current[index]; }
 		public static bool GetKey(string name) { return keys.Contains(name); }
 
 		internal static void NextFrame() { current = pending; pending = new Touch[0]; }
@@ -51,8 +46,7 @@ namespace UnityEngine
 		public static int height = 1136;
 		public static float dpi = 326;
 		public static int sleepTimeout = -2;
-		public static bool fullScreen;
-		public static void SetResolution(int width, int height, bool fullscreen) { Screen.width = width; Screen.height = height; fullScreen = fullscreen; }
+		public static void SetResolution(int width, int height, bool fullscreen) { Screen.width = width; Screen.height = height; }
 		internal static void Reset() { width = 640; height = 1136; dpi = 326; sleepTimeout = -2; }
 	}
 
@@ -79,7 +73,6 @@ namespace UnityEngine
 		internal static bool Paused;
 
 		public static void Log(object message) { Write(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Log(message); }
 		public static void LogError(object message)
 		{
 			string line = "Error: " + message;
@@ -89,7 +82,6 @@ namespace UnityEngine
 		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 		public static void Break() { Paused = true; }
 
 		static void Write(string line)
@@ -124,7 +116,6 @@ namespace UnityEngine
 		public static string GetString(string key, string defaultValue) { string v; return Values.TryGetValue(key, out v) ? v : defaultValue; }
 		public static void SetString(string key, string value) { Values[key] = value; Save(); }
 		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-		public static void DeleteAll() { Values.Clear(); Save(); }
 		internal static void Reset() { values = null; }
 	}
 
@@ -155,7 +146,6 @@ namespace UnityEngine
 		public TextAsset() : this("") { }
 		public TextAsset(string text) { this.content = text; }
 		public string text { get { return this.content; } }
-		public byte[] bytes { get { return Encoding.UTF8.GetBytes(this.content); } }
 	}
 
 	// A GET on a background task (http and file URLs).
@@ -226,7 +216,7 @@ namespace UnityEngine.SceneManagement
 				Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings.");
 				return;
 			}
-			foreach (GameObject go in Engine.Objects.ToArray()) Object.DestroyImmediate(go);
+			foreach (GameObject go in Engine.Objects.ToArray()) Engine.DestroyNow(go);
 			Engine.Coroutines.Clear();
 			Engine.PendingDestroys.Clear();
 			Loaded = sceneName;

@@ -18,7 +18,6 @@ namespace UnityEngine.UI
 {
 	public class Graphic : Behaviour
 	{
-		public Color color = Color.white;
 		public RectTransform rectTransform { get { return this.transform as RectTransform; } }
 	}
 
