@@ -11,7 +11,4 @@ public class GameObjectVariable : MonoBehaviour
 {
 	public GameObject TheGameObject;
 	
-	public virtual void Main() {
-		return;
-	}
 }

@@ -21,7 +21,4 @@ public class MovingSceneryHandler : MonoBehaviour
 		return;
 	}
 	
-	public virtual void Main() {
-		return;
-	}
 }

@@ -28,7 +28,4 @@ public class TweeningFunction : MonoBehaviour
 		}
 	}
 	
-	public virtual void Main() {
-		return;
-	}
 }

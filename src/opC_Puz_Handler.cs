@@ -136,7 +136,4 @@ public class opC_Puz_Handler : MonoBehaviour
 		return;
 	}
 	
-	public virtual void Main() {
-		return;
-	}
 }

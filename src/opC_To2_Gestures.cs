@@ -55,7 +55,4 @@ public class opC_To2_Gestures : MonoBehaviour
 		return TheFingerIds.ToArray();
 	}
 	
-	public virtual void Main() {
-		return;
-	}
 }

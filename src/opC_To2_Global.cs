@@ -11,7 +11,4 @@ public class opC_To2_Global : MonoBehaviour
 	[NonSerialized()]
 	public static opC_To2_Handler opC_To2_HandlerScript;
 	
-	public virtual void Main() {
-		return;
-	}
 }

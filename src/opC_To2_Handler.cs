@@ -73,7 +73,4 @@ public class opC_To2_Handler : MonoBehaviour
 		return;
 	}
 	
-	public virtual void Main() {
-		return;
-	}
 }
