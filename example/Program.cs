@@ -41,7 +41,7 @@ static class Program
 		Anchor(container, new Vector2(0.5f, 1));
 		GameObject hud = Ui("LevelHUD", 60);
 		hud.AddComponent<Text>();
-		hud.AddComponent<ppFS_LevelHUD>();
+		Add<ppFS_LevelHUD>(hud, l => { l.InitOnAwake = false; l.InitOnStart = true; }); // after the bar writes its placeholder
 		GameObject meter = Ui("ProgressMeter", 20);
 		GameObject clockwise = Ui("ClockWiseMeter", 20, meter.transform), reverse = Ui("ReverseClockWiseMeter", 20, meter.transform);
 		Add<ppFS_ProgressMeter>(meter, m => { m.ClockWiseMeter = clockwise; m.ReverseClockWiseMeter = reverse; });

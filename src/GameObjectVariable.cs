@@ -3,8 +3,8 @@ using UnityEngine;
 
 
 /// <summary>
-/// Holds a GameObject reference for other components on the same object to read
-/// (opC_Crosspromote, UiInstantiateInPlaceAndDestroyOnTrigger).
+/// Holds a GameObject reference. opC_Crosspromote reads it from the object named by its
+/// NextScenePrefabVariable; UiInstantiateInPlaceAndDestroyOnTrigger reads it from its own object.
 /// </summary>
 [Serializable]
 public class GameObjectVariable : MonoBehaviour

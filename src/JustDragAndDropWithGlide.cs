@@ -163,7 +163,7 @@ public class JustDragAndDropWithGlide : MonoBehaviour {
 		Log("StartDragMe");
 		CastedPlane = new Plane(Vector3.forward,Vector3.zero);
 		SetOffset();
-		
+		OldPosition = DraggableGameObject.transform.position;
 		Dragging = true;
 	}
 	

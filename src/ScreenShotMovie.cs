@@ -34,12 +34,13 @@ public class ScreenShotMovie : MonoBehaviour
 			}
 		}
 		Directory.CreateDirectory(this.realFolder);
+		Time.captureFramerate = this.frameRate;
 		return;
 	}
 	
 	public virtual void Update() {
 		var filename = String.Format("{0}/{1:D04} shot.png", this.realFolder, Time.frameCount);
-		Debug.Log(filename);
+		ScreenCapture.CaptureScreenshot(filename);
 		return;
 	}
 	

@@ -13,9 +13,11 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float time;
-		public static float deltaTime = 0.02f;
+		public static int captureFramerate;
+		// A frame lasts 0.02 s, or 1 / captureFramerate while that is above 0.
+		public static float deltaTime { get { return captureFramerate > 0 ? 1f / captureFramerate : 0.02f; } }
 		public static int frameCount;
-		internal static void Reset() { time = 0; deltaTime = 0.02f; frameCount = 0; }
+		internal static void Reset() { time = 0; captureFramerate = 0; frameCount = 0; }
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }

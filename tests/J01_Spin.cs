@@ -21,7 +21,7 @@ public class J01_Spin : EngineTest
 		Host.Frame();
 	}
 
-	// A finger going round the centre (screen 320, 568) a quarter turn per step.
+	// A finger going round the centre (screen 320, 568) 30° per step.
 	void Drag(int steps, float startDeg = 0)
 	{
 		for (int i = 0; i <= steps; i++)
@@ -36,8 +36,8 @@ public class J01_Spin : EngineTest
 	public void FingerTurnsSpinnerThenItGlidesAndSlows()
 	{
 		Build();
-		Drag(6);
-		Assert.Equal(180f, spinner.transform.localEulerAngles.z, 1);
+		Drag(6, 15); // the last step crosses the angle's seam at 180°
+		Assert.Equal(180f, Mathf.Repeat(spinner.transform.localEulerAngles.z, 360), 1);
 		Assert.Equal(30f / 0.02f, spinner.DragVelocity, 1);
 		Assert.Equal(1, spinner.LastMotionBlurIndex);
 		Host.Touches(Finger(1, 320, 768, TouchPhase.Ended));

@@ -28,8 +28,8 @@ public class J31_DebugHelpers : EngineTest
 			Assert.Equal("hello", GameObject.Find("OnScreen").GetComponent<Text>().text);
 			Assert.Equal("2", fixedText.text);
 			Assert.Equal("2", updates.text);
-			Assert.True(File.Exists(dir + "1/0001 shot.png") && File.Exists(dir + "1/0002 shot.png"));
-			Assert.Contains(dir + "2/0002 shot.png", Host.Logs);
+			foreach (string shot in new[] { "1/0001", "1/0002", "2/0001", "2/0002" }) Assert.True(File.Exists(dir + shot + " shot.png"));
+			Assert.Equal(1f / 25, Time.deltaTime);
 			Assert.Empty(Directory.GetFiles(dir));
 			NoErrors();
 		}

@@ -21,18 +21,16 @@ public class J32_DragAndGlide : EngineTest
 		Host.Touches(Finger(3, 320, 568, TouchPhase.Began));
 		Host.Frame();
 		Assert.Equal(new Vector3(2, 1, 0), box.transform.position);
-		// Another finger listed first must not move it.
-		for (int i = 1; i <= 2; i++)
-		{
-			Host.Touches(Finger(7, 10, 10, TouchPhase.Began), Finger(3, 320 + i * Unit / 2, 568, TouchPhase.Moved));
-			Host.Frame();
-		}
-		Assert.Equal(3f, box.transform.position.x, 3);
+		// Another finger listed first must not move it; one moved frame measures from the drag's start.
+		Host.Touches(Finger(7, 10, 10, TouchPhase.Began), Finger(3, 320 + Unit / 2, 568, TouchPhase.Moved));
+		Host.Frame();
+		Assert.Equal(2.5f, box.transform.position.x, 3);
 		Assert.Equal(1f, box.transform.position.y, 3);
 		Assert.Equal(0.5f / 0.02f, drag.DragVelocity.x, 1);
-		Host.Touches(Finger(3, 320 + Unit, 568, TouchPhase.Ended));
+		Assert.Equal(0f, drag.DragVelocity.y, 1);
+		Host.Touches(Finger(3, 320 + Unit / 2, 568, TouchPhase.Ended));
 		Host.Frame();
-		Assert.Equal(3f, box.transform.position.x, 3);
+		Assert.Equal(2.5f, box.transform.position.x, 3);
 		Host.Frame();
 		float x = box.transform.position.x, v = drag.DragVelocity.x;
 		Host.Frame(20);
