@@ -6,14 +6,6 @@ using Xunit;
 
 public class J05_SpinnerBars : EngineTest
 {
-	static GameObject Style(string name)
-	{
-		GameObject p = Host.Prefab(name);
-		p.AddComponent<RectTransform>().sizeDelta = new Vector2(50, name.Contains("Image") ? 80 : 30);
-		if (name == "LevelHUD") p.AddComponent<Text>();
-		return p;
-	}
-
 	static RectTransform Child(Transform t, int i, string name)
 	{
 		Transform c = t.GetChild(i);
@@ -27,9 +19,8 @@ public class J05_SpinnerBars : EngineTest
 		Host.ScreenSize(1536, 2048);
 		new GameObject("Resolution", typeof(ResolutionHandler));
 		string[] n = { "One", "Two", "Three", "Four" };
-		string[] styles = new[] { "InvisibleContainerTop", "Row", "Column", "LevelHUD", "ProgressMeter", "InvisibleContainerBottom", "TopBottomRow", "TopBottomColumn" }
-			.Concat(n.Select(s => "BottomImageButton" + s)).Concat(n.Select(s => "BottomImageButtonImage" + s)).ToArray();
-		Add<opC_PrefabHandler>(new GameObject("Prefabs"), p => p.Prefabs = styles.Select(s => new opC_Prefab { TheName = s, GameObjects = new[] { Style(s) } }).ToArray());
+		Prefabs(new[] { "InvisibleContainerTop", "Row", "Column", "LevelHUD", "ProgressMeter", "InvisibleContainerBottom", "TopBottomRow", "TopBottomColumn" }
+			.Concat(n.Select(s => "BottomImageButton" + s)).Concat(n.Select(s => "BottomImageButtonImage" + s)).Select(s => Style(s, s.Contains("Image") ? 80 : 30, s == "LevelHUD", 50)));
 		GameObject canvas = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas));
 		Add<UiHandler>(new GameObject("Ui"), u => u.theCanvas = canvas);
 		GameObject top = new GameObject("Top", typeof(RectTransform)), bottom = new GameObject("Bottom", typeof(RectTransform));

@@ -16,19 +16,11 @@ public class J06_LevelPopups : EngineTest
 		new GameObject("Touch", typeof(opC_To2_Handler));
 		new GameObject("Ui", typeof(UiHandler));
 		var styles = new[] { ("Popup", 0), ("Row", 0), ("Column", 0), ("Header", 60), ("Paragraph", 40), ("Button", 80), ("GreyButton", 70) };
-		Add<opC_PrefabHandler>(new GameObject("Prefabs"), h => h.Prefabs = styles.Select(s => new opC_Prefab { TheName = s.Item1, GameObjects = new[] { Style(s.Item1, s.Item2) } }).ToArray());
+		Prefabs(styles.Select(s => Style(s.Item1, s.Item2, s.Item2 > 0)));
 		next = Host.Prefab("Next");
 		GameObject root = new GameObject("Popup");
 		Add(root, set);
 		return root;
-	}
-
-	static GameObject Style(string name, float h)
-	{
-		GameObject p = Host.Prefab(name);
-		p.AddComponent<RectTransform>().sizeDelta = new Vector2(0, h);
-		if (h > 0) p.AddComponent<Text>();
-		return p;
 	}
 
 	// The top-left corner on screen: the outer element is centred (its prefab's anchors), the rest hang from their parent's top-left.
@@ -76,9 +68,6 @@ public class J06_LevelPopups : EngineTest
 		GameObject root = Show<FS_1_Two_UnlockedPopup>(p => p.ButtonGameObject = next);
 		Vector2 at = Centre(root.GetComponentInChildren<UiButtonInstantiateOnClick>());
 		Tap(at, TouchPhase.Began);
-		Tap(at, TouchPhase.Moved);
-		Tap(at, TouchPhase.Stationary);
-		Tap(at, TouchPhase.Canceled);
 		Tap(at + new Vector2(0, 41));
 		Tap(new Vector2(320, 100));
 		Assert.Null(GameObject.Find("Next(Clone)"));

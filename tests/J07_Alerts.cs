@@ -16,16 +16,8 @@ public class J07_Alerts : EngineTest
 		new GameObject("Touch", typeof(opC_To2_Handler));
 		new GameObject("Ui", typeof(UiHandler));
 		var styles = new[] { ("Popup", 0), ("Page", 0), ("Row", 0), ("Column", 0), ("InlineContainer", 0), ("Header", 60), ("Paragraph", 40), ("Button", 80), ("Image", 30), ("SmileyRed", 0) };
-		Add<opC_PrefabHandler>(new GameObject("Prefabs"), h => h.Prefabs = styles.Select(s => new opC_Prefab { TheName = s.Item1, GameObjects = new[] { Style(s.Item1, s.Item2) } }).ToArray());
+		Prefabs(styles.Select(s => Style(s.Item1, s.Item2, s.Item2 >= 40))); // texts and buttons
 		next = Host.Prefab("Next");
-	}
-
-	static GameObject Style(string name, float h)
-	{
-		GameObject p = Host.Prefab(name);
-		p.AddComponent<RectTransform>().sizeDelta = new Vector2(0, h);
-		if (h >= 40) p.AddComponent<Text>(); // texts and buttons
-		return p;
 	}
 
 	static string Texts(GameObject root) { return string.Join("|", root.GetComponentsInChildren<Text>().Select(t => t.text)); }

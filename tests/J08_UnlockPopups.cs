@@ -9,14 +9,6 @@ public class J08_UnlockPopups : EngineTest
 {
 	GameObject ok, accept, restore;
 
-	static GameObject Style(string name, float h)
-	{
-		GameObject p = Host.Prefab(name);
-		p.AddComponent<RectTransform>().sizeDelta = new Vector2(0, h);
-		if (h > 0) p.AddComponent<Text>();
-		return p;
-	}
-
 	// A 163 dpi screen: one pixel per point, 640 points wide, so the 640-point and 320-point caps differ.
 	void Check<T>(Action<T> set, string page, float w, float h, string texts, params string[] clicked) where T : Component
 	{
@@ -26,7 +18,7 @@ public class J08_UnlockPopups : EngineTest
 		new GameObject("Touch", typeof(opC_To2_Handler));
 		new GameObject("Ui", typeof(UiHandler));
 		var styles = new[] { ("Popup", 0), ("UnlockPopupPage", 0), ("Row", 0), ("Column", 0), ("InlineContainer", 0), ("Header", 60), ("Bold", 50), ("Button", 80), ("ButtonNoDelay", 80), ("GreyButtonNoDelay", 70) };
-		Add<opC_PrefabHandler>(new GameObject("Prefabs"), h => h.Prefabs = styles.Select(s => new opC_Prefab { TheName = s.Item1, GameObjects = new[] { Style(s.Item1, s.Item2) } }).ToArray());
+		Prefabs(styles.Select(s => Style(s.Item1, s.Item2, s.Item2 > 0)));
 		ok = Host.Prefab("Ok");
 		accept = Host.Prefab("Accept");
 		restore = Host.Prefab("Restore");

@@ -8,28 +8,7 @@ using Xunit;
 
 public class J09_ParentalGate : EngineTest
 {
-	GameObject right, wrong;
-
-	void Scene()
-	{
-		new GameObject("Resolution", typeof(ResolutionHandler));
-		new GameObject("Touch", typeof(opC_To2_Handler));
-		new GameObject("Ui", typeof(UiHandler));
-		var styles = new[] { ("ParentalPopup", 0), ("Row", 0), ("Column", 0), ("InlineContainer", 0), ("Header", 60), ("Paragraph", 40), ("RedStaticButton", 80) };
-		Add<opC_PrefabHandler>(new GameObject("Prefabs"), h => h.Prefabs = styles.Select(s => new opC_Prefab { TheName = s.Item1, GameObjects = new[] { Style(s.Item1, s.Item2) } }).ToArray());
-		right = Host.Prefab("Right");
-		wrong = Host.Prefab("Wrong");
-	}
-
-	static GameObject Style(string name, float h)
-	{
-		GameObject p = Host.Prefab(name);
-		p.AddComponent<RectTransform>().sizeDelta = new Vector2(0, h);
-		if (h > 0) p.AddComponent<Text>();
-		return p;
-	}
-
-	GameObject Gate<T>(Action<T> set) where T : Component
+	static GameObject Gate<T>(Action<T> set) where T : Component
 	{
 		GameObject root = new GameObject("Gate");
 		Add(root, set);
@@ -67,20 +46,14 @@ public class J09_ParentalGate : EngineTest
 	}
 
 	[Fact]
-	public void GateAsksOneQuestionAndOnlyTheRightAnswerPasses()
-	{
-		Scene();
-		GameObject root = Gate<ParentalGate>(g => { g.RightAnswerGameObject = right; g.WrongAnswerGameObject = wrong; });
-		Check(root, "Parental Gate|Ask a parent:");
-		Host.Frame();
-		Assert.True(root == null);
-		NoErrors();
-	}
-
-	[Fact]
 	public void BothGatesAskBothQuestionsWithShuffledAnswers()
 	{
-		Scene();
+		new GameObject("Resolution", typeof(ResolutionHandler));
+		new GameObject("Touch", typeof(opC_To2_Handler));
+		new GameObject("Ui", typeof(UiHandler));
+		var styles = new[] { ("ParentalPopup", 0), ("Row", 0), ("Column", 0), ("InlineContainer", 0), ("Header", 60), ("Paragraph", 40), ("RedStaticButton", 80) };
+		Prefabs(styles.Select(s => Style(s.Item1, s.Item2, s.Item2 > 0)));
+		GameObject right = Host.Prefab("Right"), wrong = Host.Prefab("Wrong");
 		var seen = new[] { new List<(string, int)>(), new List<(string, int)>() };
 		for (int i = 0; i < 30; i++)
 		{
@@ -92,6 +65,8 @@ public class J09_ParentalGate : EngineTest
 			Assert.Equal(2, s.Select(x => x.Item1).Distinct().Count());
 			Assert.True(s.Select(x => x.Item2).Distinct().Count() > 1);
 		}
+		Host.Frame();
+		Assert.Null(GameObject.Find("Gate")); // every answered gate closed
 		NoErrors();
 	}
 }

@@ -8,14 +8,6 @@ public class J10_Buy : EngineTest
 {
 	OpInAppPurchaseHandler handler;
 
-	static GameObject Style(string name)
-	{
-		GameObject p = Host.Prefab(name);
-		p.AddComponent<RectTransform>().sizeDelta = new Vector2(50, 30);
-		if ("HeaderParagraphButton".Contains(name)) p.AddComponent<Text>();
-		return p;
-	}
-
 	static GameObject Alert<T>(string name) where T : Component
 	{
 		GameObject p = Host.Prefab(name);
@@ -37,8 +29,7 @@ public class J10_Buy : EngineTest
 	{
 		new GameObject("Resolution", typeof(ResolutionHandler));
 		new GameObject("Touch", typeof(opC_To2_Handler));
-		string[] styles = { "Popup", "Row", "Column", "Header", "Paragraph", "InlineContainer", "Button" };
-		Add<opC_PrefabHandler>(new GameObject("Prefabs"), p => p.Prefabs = styles.Select(s => new opC_Prefab { TheName = s, GameObjects = new[] { Style(s) } }).ToArray());
+		Prefabs(new[] { "Popup", "Row", "Column", "Header", "Paragraph", "InlineContainer", "Button" }.Select(s => Style(s, 30, "HeaderParagraphButton".Contains(s), 50)));
 		new GameObject("Ui", typeof(UiHandler));
 		Add<Statehandler>(new GameObject("State"), s => s.UiState = "Menu");
 		handler = Handler(products);

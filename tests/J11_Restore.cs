@@ -6,14 +6,6 @@ using Xunit;
 
 public class J11_Restore : EngineTest
 {
-	static GameObject Style(string name)
-	{
-		GameObject p = Host.Prefab(name);
-		p.AddComponent<RectTransform>().sizeDelta = new Vector2(50, 30);
-		if ("HeaderParagraphButton".Contains(name)) p.AddComponent<Text>();
-		return p;
-	}
-
 	static PurchasableProduct Product(string id) => new PurchasableProduct { TheProductId = id,
 		ThePlatformId = new[] { new RuntimePlatformId { TheRuntimePlatform = new[] { RuntimePlatform.LinuxPlayer }, TheId = id + ".std" } },
 		InstantiateOnMakePurchase = new GameObject[0], InstantiateOnRestorePurchase = new[] { Host.Prefab(id + "Restored") } };
@@ -23,8 +15,7 @@ public class J11_Restore : EngineTest
 	{
 		new GameObject("Resolution", typeof(ResolutionHandler));
 		new GameObject("Touch", typeof(opC_To2_Handler));
-		string[] styles = { "Popup", "Row", "Column", "Header", "Paragraph", "InlineContainer", "Button" };
-		Add<opC_PrefabHandler>(new GameObject("Prefabs"), p => p.Prefabs = styles.Select(s => new opC_Prefab { TheName = s, GameObjects = new[] { Style(s) } }).ToArray());
+		Prefabs(new[] { "Popup", "Row", "Column", "Header", "Paragraph", "InlineContainer", "Button" }.Select(s => Style(s, 30, "HeaderParagraphButton".Contains(s), 50)));
 		new GameObject("Ui", typeof(UiHandler));
 		Add<Statehandler>(new GameObject("State"), s => s.UiState = "Menu");
 		GameObject alert = Host.Prefab("Alert");

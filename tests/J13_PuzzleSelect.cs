@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using StandIn;
@@ -12,13 +11,6 @@ public class J13_PuzzleSelect : EngineTest
 	opC_Puz_Handler puz;
 	GameObject selector;
 	readonly Texture[] images = { new Texture2D(600, 400), new Texture2D(600, 400), new Texture2D(600, 400) };
-
-	static string Board()
-	{
-		var d = new DirectoryInfo(AppContext.BaseDirectory);
-		while (!Directory.Exists(Path.Combine(d.FullName, "Assets"))) d = d.Parent;
-		return File.ReadAllText(Path.Combine(d.FullName, "Assets/Puzzles/Board1.json"));
-	}
 
 	void Build()
 	{
@@ -36,7 +28,7 @@ public class J13_PuzzleSelect : EngineTest
 		puz = Add<opC_Puz_Handler>(h, p => {
 			p.Puzzles = new[] { new CLASS_ImageAndBoardIndexs(), new CLASS_ImageAndBoardIndexs { ImageIndex = 1 } };
 			p.Images = images;
-			p.Boards = new[] { new CLASS_Puz_AlphaAndCordinates { TheAlpha = images[2], TheJson = new TextAsset(Board()) } };
+			p.Boards = new[] { new CLASS_Puz_AlphaAndCordinates { TheAlpha = images[2], TheJson = new TextAsset(File.ReadAllText(Root("Assets/Puzzles/Board1.json"))) } };
 			p.Backgrounds = new[] { Host.Prefab("Bg") };
 			p.PiecePrefab = piece; });
 		selector = new GameObject("Selector");

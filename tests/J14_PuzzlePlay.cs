@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using StandIn;
@@ -30,9 +29,7 @@ public class J14_PuzzlePlay : EngineTest
 		GameObject piece = Host.Prefab("Piece");
 		piece.AddComponent<ppP_PuzzlePiece>().StartScaleFactor = 0.5f;
 		piece.AddComponent<MeshRenderer>(); piece.AddComponent<BoxCollider>(); piece.AddComponent<Probe>();
-		var d = new DirectoryInfo(AppContext.BaseDirectory);
-		while (!Directory.Exists(Path.Combine(d.FullName, "Assets"))) d = d.Parent;
-		string json = File.ReadAllText(Path.Combine(d.FullName, "Assets/Puzzles/Board1.json"));
+		string json = File.ReadAllText(Root("Assets/Puzzles/Board1.json"));
 		opC_Puz_Handler puz = Add<opC_Puz_Handler>(new GameObject("Puzzle"), p => {
 			p.Puzzles = new[] { new CLASS_ImageAndBoardIndexs() };
 			p.Images = new Texture[] { new Texture2D(600, 400) };

@@ -41,10 +41,7 @@ public class J16_Motions : EngineTest
 
 		string[] names = { "InvisibleContainerBottom", "TopBottomRow", "TopBottomColumn", "ImageButtonFive", "ImageButtonSix", "ImageButtonSeven", "ImageButtonEight",
 			"MotionOneImageButton", "MotionTwoImageButton", "MotionThreeImageButton", "MotionFourImageButton" };
-		Add<opC_PrefabHandler>(new GameObject("Prefabs"), h => h.Prefabs = names.Select(n => {
-			GameObject g = Host.Prefab(n);
-			g.AddComponent<RectTransform>().sizeDelta = new Vector2(10, 90);
-			return new opC_Prefab { TheName = n, GameObjects = new[] { g } }; }).ToArray());
+		Prefabs(names.Select(n => Style(n, 90, false, 10)));
 		new GameObject("Ui", typeof(UiHandler));
 		GameObject bar = new GameObject("Bar", typeof(UiInteractiveAnimalsControlsBottom));
 		Host.Frame();

@@ -11,12 +11,7 @@ public class J18_DrawLevel : EngineTest
 	GameObject level, tile, special;
 	Texture ground = new Texture2D(64, 32), deco = new Texture2D(32, 16);
 
-	public static string Json()
-	{
-		DirectoryInfo d = new DirectoryInfo(Directory.GetCurrentDirectory());
-		while (!Directory.Exists(Path.Combine(d.FullName, "Assets"))) d = d.Parent;
-		return File.ReadAllText(Path.Combine(d.FullName, "Assets/TileMaps/TileMap.json"));
-	}
+	public static string Json() { return File.ReadAllText(Root("Assets/TileMaps/TileMap.json")); }
 
 	static Material Mat(Texture t) { Material m = new Material(); m.mainTexture = t; return m; }
 

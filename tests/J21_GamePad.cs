@@ -4,28 +4,22 @@ using Xunit;
 
 public class J21_GamePad : EngineTest
 {
-	static GameObject Ui(string name, Vector2 min, Vector2 max, float height)
+	// Hung from the bottom centre, or filling its parent if `fill`.
+	static GameObject Ui(string name, float height, bool fill = false)
 	{
-		GameObject p = Host.Prefab(name);
-		RectTransform r = p.AddComponent<RectTransform>();
-		r.anchorMin = min;
-		r.anchorMax = max;
+		RectTransform r = Style(name, height).GetComponent<RectTransform>();
+		r.anchorMin = fill ? Vector2.zero : new Vector2(0.5f, 0);
+		r.anchorMax = fill ? Vector2.one : new Vector2(0.5f, 0);
 		r.pivot = new Vector2(0.5f, 0);
-		r.sizeDelta = new Vector2(0, height);
-		return p;
+		return r.gameObject;
 	}
 
-	static opC_Prefab Button(string name, ENUM_GamePadButtons b)
+	static GameObject Button(string name, ENUM_GamePadButtons b)
 	{
-		GameObject p = Ui(name, Vector2.zero, Vector2.one, 0);
+		GameObject p = Ui(name, 0, true);
 		p.AddComponent<opC_U_ButtonPressed>();
 		p.AddComponent<kG_OSC_UiButtonPressedTo_opC_GPI_Global>().SetGamePadButton = b;
-		return new opC_Prefab { TheName = name, GameObjects = new[] { p } };
-	}
-
-	static opC_Prefab Style(string name, float height)
-	{
-		return new opC_Prefab { TheName = name, GameObjects = new[] { Ui(name, new Vector2(0.5f, 0), new Vector2(0.5f, 0), height) } };
+		return p;
 	}
 
 	// Held for two frames: the handler publishes what the buttons set.
@@ -44,7 +38,7 @@ public class J21_GamePad : EngineTest
 		new GameObject("Touch", typeof(opC_To2_Handler));
 		new GameObject("Ui", typeof(UiHandler));
 		opC_GPI_Handler pad = Add<opC_GPI_Handler>(new GameObject("GamePad"), h => h.InitOnAwake = true);
-		Add<opC_PrefabHandler>(new GameObject("Prefabs"), h => h.Prefabs = new[] { Style("GamePadContainerBottom", 0), Style("TopBottomRow", 0), Style("TopBottomColumn", 0), Style("Image", 100),
+		Prefabs(new[] { Ui("GamePadContainerBottom", 0), Ui("TopBottomRow", 0), Ui("TopBottomColumn", 0), Ui("Image", 100),
 			Button("ButtonLeft", ENUM_GamePadButtons.ButtonLeft), Button("ButtonRight", ENUM_GamePadButtons.ButtonRight), Button("ButtonJump", ENUM_GamePadButtons.ButtonA) });
 		GameObject canvas = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas)), bar = new GameObject("Bar", typeof(RectTransform));
 		RectTransform r = bar.GetComponent<RectTransform>();

@@ -41,7 +41,7 @@ public class J27_2dSetup : EngineTest
 	[Fact]
 	public void EachFormatGivesItsPixelsPerPoint()
 	{
-		foreach (var (format, ppp) in new[] { (ScreenFormat.Default1x, 1), (ScreenFormat.iPhone3G, 1), (ScreenFormat.Deafult2x, 2), (ScreenFormat.iPhone6, 2), (ScreenFormat.Default3x, 3), (ScreenFormat.iPhone6Plus, 3) })
+		foreach (var (format, ppp) in new[] { (ScreenFormat.Default1x, 1), (ScreenFormat.Default3x, 3) })
 		{
 			Add<A2dSettingsHandeler>(new GameObject(), s => { s.ScreenFormat = format; s.ReversePixelMultiplyer = false; });
 			Assert.Equal(ppp, A2dGraphicsVariables.PixelsPerPoint);

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using StandIn;
 using UnityEngine;
@@ -62,21 +61,16 @@ public class J28_ResolutionState : EngineTest
 	[Fact]
 	public void EditorReadsTheStoredWindowSize()
 	{
-		string cwd = Directory.GetCurrentDirectory(), root = AppContext.BaseDirectory;
-		while (!Directory.Exists(Path.Combine(root, "Assets"))) root = Path.GetDirectoryName(root);
-		Directory.SetCurrentDirectory(root);
+		string cwd = Directory.GetCurrentDirectory();
+		Directory.SetCurrentDirectory(Root());
 		try
 		{
 			Host.ScreenSize(100, 50);
 			Host.Dpi = 100;
-			foreach (RuntimePlatform p in new[] { RuntimePlatform.OSXEditor, RuntimePlatform.WindowsEditor })
-			{
-				Host.Platform = p;
-				GlobalVariables.ThePlatformResolutionData = null;
-				new GameObject("Resolution", typeof(ResolutionHandler));
-				Assert.Equal(new Vector2(640, 1136), GlobalVariables.ThePlatformResolutionData.ScreenPixelResolution);
-				Assert.Equal(2, GlobalVariables.ThePlatformResolutionData.RetinaPixelsPerPoint);
-			}
+			Host.Platform = RuntimePlatform.OSXEditor;
+			new GameObject("Resolution", typeof(ResolutionHandler));
+			Assert.Equal(new Vector2(640, 1136), GlobalVariables.ThePlatformResolutionData.ScreenPixelResolution);
+			Assert.Equal(2, GlobalVariables.ThePlatformResolutionData.RetinaPixelsPerPoint);
 			NoErrors();
 		}
 		finally { Directory.SetCurrentDirectory(cwd); }

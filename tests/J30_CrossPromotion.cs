@@ -51,21 +51,12 @@ public class J30_CrossPromotion : EngineTest
 		base.Dispose();
 	}
 
-	static GameObject Ui(string name)
-	{
-		GameObject g = Host.Prefab(name);
-		g.AddComponent<RectTransform>();
-		if (name == "Button") g.AddComponent<Text>();
-		return g;
-	}
-
 	void Build(string jsonUrl)
 	{
 		new GameObject("Resolution", typeof(ResolutionHandler));
 		new GameObject("Touch", typeof(opC_To2_Handler));
 		new GameObject("Ui", typeof(UiHandler));
-		string[] styles = { "Popup", "Row", "Column", "InlineContainer", "Button" };
-		Add<opC_PrefabHandler>(new GameObject("Prefabs"), h => h.Prefabs = styles.Select(s => new opC_Prefab { TheName = s, GameObjects = new[] { Ui(s) } }).ToArray());
+		Prefabs(new[] { "Popup", "Row", "Column", "InlineContainer", "Button" }.Select(s => Style(s, 100, s == "Button", 100)));
 		GameObject next = Host.Prefab("Next");
 		Add<GameObjectVariable>(new GameObject("NextScenePrefabVariable"), v => v.TheGameObject = next);
 		GameObject promo = new GameObject("Promo");
@@ -75,7 +66,7 @@ public class J30_CrossPromotion : EngineTest
 		send.TriggerId = "opC_Crosspromote_VisitStore";
 		GameObject popup = Host.Prefab("Popup1");
 		popup.AddComponent<CrossPromotePopup>().VisitGameObject = visit;
-		GameObject image = Ui("Image");
+		GameObject image = Style("Image", 100, false, 100);
 		image.AddComponent<Image>();
 		Add<opC_Crosspromote>(promo, c => { c.TheJsonUrl = jsonUrl; c.TheCrosspromoteUiImagePrefab = image; c.TheCrosspromotePopupPrefab = popup; c.InstantiateAfterFrames = 400; c.VisableForFrames = 400; });
 	}
