@@ -12,10 +12,6 @@ using UnityEngine;
 public class opC_Puz_Handler : MonoBehaviour
 {
 	public bool DoLog;
-	public bool InitOnAwake;
-	public bool InitOnStart;
-	public bool ExecuteOnInit;
-	bool IsInitiated;
 	public int PuzzleIndex;
 	public CLASS_ImageAndBoardIndexs[] Puzzles;
 	public Texture[] Images;
@@ -28,8 +24,6 @@ public class opC_Puz_Handler : MonoBehaviour
 	List<ppP_PuzzlePiece> ThePieces;
 	
 	public opC_Puz_Handler() {
-		this.InitOnAwake = true;
-		this.ExecuteOnInit = true;
 		this.PixelsPerUnit = 100;
 		this.ThePieces = new List<ppP_PuzzlePiece>();
 	}
@@ -43,36 +37,8 @@ public class opC_Puz_Handler : MonoBehaviour
 	
 	public virtual void Awake() {
 		this.Log("Awake");
-		// Registered before Init so other scripts can reach it from their Awake or Start.
+		// Registered on Awake so other scripts can reach it from their Awake or Start.
 		opC_Puz_Global.opC_Puz_HandlerScript = this;
-		if (this.InitOnAwake) {
-			this.Init();
-		}
-		return;
-	}
-	
-	public virtual void Start() {
-		this.Log("Start");
-		if (this.InitOnStart) {
-			this.Init();
-		}
-		return;
-	}
-	
-	public virtual void Init() {
-		this.Log("Init");
-		this.IsInitiated = true;
-		if (this.ExecuteOnInit) {
-			this.Execute();
-		}
-		return;
-	}
-	
-	public virtual void Execute() {
-		if (!this.IsInitiated) {
-			return;
-		}
-		this.Log("Execute");
 		return;
 	}
 	
