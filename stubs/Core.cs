@@ -34,12 +34,9 @@ namespace UnityEngine
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
 		public static Object Instantiate(Object original) { return Cloner.Instantiate(original, null, false, null, null); }
-		public static Object Instantiate(Object original, Transform parent) { return Cloner.Instantiate(original, parent, false, null, null); }
 		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) { return Cloner.Instantiate(original, parent, instantiateInWorldSpace, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Cloner.Instantiate(original, null, true, position, rotation); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return Cloner.Instantiate(original, parent, true, position, rotation); }
 		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
 		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Instantiate((Object)original, parent, worldPositionStays); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
 
@@ -75,7 +72,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return this.theTransform; } }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return this.active; } }
 		public bool activeInHierarchy { get { return this.active && (this.theTransform.parent == null || this.theTransform.parent.gameObject.activeInHierarchy); } }
 
@@ -153,18 +149,13 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public void SendMessage(string methodName) { this.SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value) { this.SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, SendMessageOptions options) { this.SendMessage(methodName, null, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
 			if (!Engine.Deliver(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 
-		public void BroadcastMessage(string methodName) { this.BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object parameter) { this.BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { this.BroadcastMessage(methodName, null, options); }
 		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
 		{
 			bool received = false;
@@ -193,17 +184,8 @@ namespace UnityEngine
 		public Component GetComponent(Type type) { return this.go.GetComponent(type); }
 		public T GetComponent<T>() { return this.go.GetComponent<T>(); }
 		public Component GetComponent(string type) { return this.go.GetComponent(type); }
-		public Component GetComponentInChildren(Type type) { return this.go.GetComponentInChildren(type); }
-		public T GetComponentInChildren<T>() { return this.go.GetComponentInChildren<T>(); }
-		public Component[] GetComponentsInChildren(Type type) { return this.go.GetComponentsInChildren(type); }
-		public T[] GetComponentsInChildren<T>() { return this.go.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) { return this.go.GetComponentsInChildren<T>(includeInactive); }
-		public void SendMessage(string methodName) { this.go.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { this.go.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { this.go.SendMessage(methodName, value, options); }
-		public void BroadcastMessage(string methodName) { this.go.BroadcastMessage(methodName); }
-		public void BroadcastMessage(string methodName, object parameter) { this.go.BroadcastMessage(methodName, parameter); }
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { this.go.BroadcastMessage(methodName, parameter, options); }
 	}
 
 	public class Behaviour : Component
@@ -261,12 +243,6 @@ namespace UnityEngine
 		public Transform GetChild(int index) { return this.children[index]; }
 		public IEnumerator GetEnumerator() { return this.children.ToArray().GetEnumerator(); }
 
-		public Transform Find(string n)
-		{
-			foreach (Transform c in this.children) if (c.name == n) return c;
-			return null;
-		}
-
 		public void SetParent(Transform p) { this.SetParent(p, true); }
 
 		public void SetParent(Transform p, bool worldPositionStays)
@@ -308,7 +284,7 @@ namespace UnityEngine
 			set { this.localRotation = this.parentTransform == null ? value : this.parentTransform.rotation.inverse * value; }
 		}
 
-		public Vector3 eulerAngles { get { return this.rotation.eulerAngles; } set { this.rotation = Quaternion.Euler(value); } }
+		public Vector3 eulerAngles { get { return this.rotation.eulerAngles; } }
 
 		public Vector3 position
 		{

@@ -469,8 +469,8 @@ namespace StandIn
 		public static void Scene(string name, Action builder) { scenes[name] = builder; }
 		internal static Action SceneBuilder(string name) { Action a; return scenes.TryGetValue(name, out a) ? a : null; }
 
-		public static RuntimePlatform Platform { get { return Application.platform; } set { Application.platform = value; } }
-		public static float Dpi { get { return Screen.dpi; } set { Screen.dpi = value; } }
+		public static RuntimePlatform Platform { set { Application.platform = value; } }
+		public static float Dpi { set { Screen.dpi = value; } }
 		public static void ScreenSize(int width, int height) { Screen.width = width; Screen.height = height; }
 
 		public static IList<string> Errors { get { return Engine.Errors; } }

@@ -11,8 +11,8 @@ namespace UnityEngine
 	{
 		[SerializeField] internal int theWidth;
 		[SerializeField] internal int theHeight;
-		public virtual int width { get { return this.theWidth; } set { this.theWidth = value; } }
-		public virtual int height { get { return this.theHeight; } set { this.theHeight = value; } }
+		public virtual int width { get { return this.theWidth; } }
+		public virtual int height { get { return this.theHeight; } }
 	}
 
 	// A blank texture: only its size.
@@ -50,7 +50,6 @@ namespace UnityEngine
 	{
 		[SerializeField] internal Material shared;
 		Material own;
-		public bool enabled = true;
 
 		// Each renderer gets its own copy when first read.
 		public Material material
@@ -74,24 +73,18 @@ namespace UnityEngine
 	public class Sprite : Object
 	{
 		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
-		public Vector2 pivot { get; private set; }
 
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
 		{
 			Sprite s = new Sprite();
 			s.texture = texture;
-			s.rect = rect;
-			s.pivot = pivot;
 			return s;
 		}
 	}
 
 	public class TextMesh : Component
 	{
-		public string text = "";
 		public float characterSize = 1;
-		public int fontSize;
 	}
 
 	public static class ScreenCapture
@@ -174,7 +167,7 @@ namespace UnityEngine
 		public void Play() { this.isPlaying = true; }
 	}
 
-	public enum WrapMode { Default = 0, Loop = 2 }
+	public enum WrapMode { Loop = 2 }
 
 	public class AnimationClip : Object
 	{

@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-	public enum QueryTriggerInteraction { UseGlobal, Ignore, Collide }
+	public enum QueryTriggerInteraction { UseGlobal, Ignore }
 
 	public struct Bounds
 	{
@@ -47,7 +47,7 @@ namespace UnityEngine
 		Vector3 theDirection;
 		public Vector3 origin;
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.theDirection = direction.normalized; }
-		public Vector3 direction { get { return this.theDirection; } set { this.theDirection = value.normalized; } }
+		public Vector3 direction { get { return this.theDirection; } }
 		public Vector3 GetPoint(float distance) { return this.origin + this.theDirection * distance; }
 	}
 
@@ -128,11 +128,6 @@ namespace UnityEngine
 				}
 			}
 			return any;
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-		{
-			return Raycast(ray, out hitInfo, maxDistance, -1, QueryTriggerInteraction.UseGlobal);
 		}
 	}
 

@@ -48,7 +48,6 @@ namespace UnityEngine
 		public static int height = 1136;
 		public static float dpi = 326;
 		public static int sleepTimeout = -2;
-		public static void SetResolution(int width, int height, bool fullscreen) { Screen.width = width; Screen.height = height; }
 		internal static void Reset() { width = 640; height = 1136; dpi = 326; sleepTimeout = -2; }
 	}
 
@@ -81,9 +80,7 @@ namespace UnityEngine
 			Engine.Errors.Add(line);
 			Write(line);
 		}
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
 		public static void Break() { Paused = true; }
 
 		static void Write(string line)
@@ -138,7 +135,6 @@ namespace UnityEngine
 		}
 
 		public static T FromJson<T>(string json) { return JsonSerializer.Deserialize<T>(json, options); }
-		public static object FromJson(string json, Type type) { return JsonSerializer.Deserialize(json, type, options); }
 		public static string ToJson(object obj) { return JsonSerializer.Serialize(obj, obj.GetType(), options); }
 	}
 
@@ -160,7 +156,6 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			this.url = url;
 			this.task = Task.Run(async () =>
 			{
 				try
@@ -174,17 +169,11 @@ namespace UnityEngine
 			});
 		}
 
-		public string url { get; private set; }
 		public bool isDone { get { return this.task.IsCompleted; } }
 		bool IHostWait.IsDone { get { return this.isDone; } }
 		public string error { get { return this.isDone ? this.failure : null; } }
 		public byte[] bytes { get { return this.isDone ? this.data : new byte[0]; } }
 		public string text { get { return Encoding.UTF8.GetString(this.bytes); } }
-
-		public Texture2D texture
-		{
-			get { Texture2D t = new Texture2D(2, 2); this.LoadImageIntoTexture(t); return t; }
-		}
 
 		// Reads the width and height from the PNG header.
 		public void LoadImageIntoTexture(Texture2D tex)
@@ -200,11 +189,7 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-	public class AsyncOperation
-	{
-		public bool isDone { get { return true; } }
-		public float progress { get { return 1; } }
-	}
+	public class AsyncOperation { }
 
 	public static class SceneManager
 	{

@@ -6,18 +6,16 @@ using System.Collections.Generic;
 namespace UnityScript.Lang
 {
 	// A growable list of objects.
-	public class Array : IEnumerable
+	public class Array
 	{
 		readonly List<object> items = new List<object>();
 		public Array() { }
 		public Array(IEnumerable values) { foreach (object v in values) this.items.Add(v); }
 		public int length { get { return this.items.Count; } }
-		public object this[int index] { get { return this.items[index]; } set { this.items[index] = value; } }
+		public object this[int index] { get { return this.items[index]; } }
 		public void push(object value) { this.items.Add(value); }
 		public void Push(object value) { this.items.Add(value); }
-		public void Add(object value) { this.items.Add(value); }
 		public void RemoveAt(int index) { this.items.RemoveAt(index); }
-		public void Clear() { this.items.Clear(); }
 
 		public System.Array ToBuiltin(Type type)
 		{
@@ -25,8 +23,6 @@ namespace UnityScript.Lang
 			for (int i = 0; i < this.items.Count; i++) a.SetValue(this.items[i], i);
 			return a;
 		}
-
-		public IEnumerator GetEnumerator() { return this.items.GetEnumerator(); }
 	}
 }
 
