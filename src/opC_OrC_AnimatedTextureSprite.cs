@@ -171,7 +171,7 @@ public class opC_OrC_AnimatedTextureSprite : MonoBehaviour
 			
 			tmpSize*=GlobalVariables.ThePlatformResolutionData.RetinaPixelsPerPoint /AtRetinaResolution;
 			
-			Vector3 vector=new Vector3(tmpSize.x*TextureImageSize.x/TheScreenHalfHeightInPixels, tmpSize.y*TheEyeHeightInPixels, 1f);
+			Vector3 vector=new Vector3(tmpSize.x*TextureImageSize.x/TextureImageSize.y, tmpSize.y, 1f)*TheEyeHeightInPixels;
 			
 			
 			Transform oldParent = transform.parent;

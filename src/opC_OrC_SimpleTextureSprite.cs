@@ -111,7 +111,7 @@ public class opC_OrC_SimpleTextureSprite : MonoBehaviour
 
         var DesignedScale = new Vector3();
         // For example, 0.015625 * 9.48 is about 0.148 units, which is 16 px at 108 px/unit.
-        DesignedScale = new Vector3(TextureScale.x * TextureImageSize.x / PixelPerUnit, TextureScale.y * TextureImagePixelsPerUnit, 1);
+        DesignedScale = new Vector3(TextureScale.x * TextureImageSize.x / TextureImageSize.y, TextureScale.y, 1) * TextureImagePixelsPerUnit;
 
         var TheParent = transform.parent;
         // Detaching makes localScale act as world scale. Reattaching with true keeps that world

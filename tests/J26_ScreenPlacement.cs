@@ -40,14 +40,14 @@ public class J26_ScreenPlacement : EngineTest
 		Material m = sprite.GetComponent<Renderer>().material;
 		Assert.Equal(new Vector2(32f / 512, 64f / 256), m.mainTextureScale);
 		Assert.Equal(new Vector2(32f / 512, 128f / 256), m.mainTextureOffset);
-		Assert.Equal(new Vector3(32 / Ppu, 64 / Ppu, 1), sprite.transform.localScale);
+		Assert.Equal(new Vector3(32 / Ppu, 64 / Ppu, 256 / Ppu), sprite.transform.localScale);
 
 		GameObject anim = new GameObject("Anim", typeof(MeshRenderer));
 		var a = Add<opC_OrC_AnimatedTextureSprite>(anim, c => { c.InitOnAwake = true; c.TimeFactor = 10; c.TextureImageSize = new Vector2(256, 128); c.SpriteFrameRect = new[] { new Rect(0, 0, 16, 16), new Rect(16, 0, 16, 16), new Rect(32, 0, 16, 16) }; });
 		Host.Frame(7);
 		Assert.Equal(1, a.FrameIndex);
 		Assert.Equal(16f / 256, anim.GetComponent<Renderer>().material.mainTextureOffset.x);
-		Assert.Equal(new Vector3(16 / Ppu, 16 / Ppu, 1), anim.transform.localScale);
+		Assert.Equal(new Vector3(16 / Ppu, 16 / Ppu, 128 / Ppu), anim.transform.localScale);
 
 		GameObject bg = new GameObject("Bg");
 		bg.transform.localPosition = new Vector3(0, 0, 10);
