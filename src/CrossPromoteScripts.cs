@@ -91,7 +91,7 @@ public class opC_Crosspromote : MonoBehaviour
 		if (this.LoadedCrosslinks.TheCrosslinks.Length == 0) {
 			yield break;
 		}
-		var TheRandomIndex = Mathf.Round(UnityEngine.Random.Range(0, (this.LoadedCrosslinks.TheCrosslinks.Length * 1f) - 1f));
+		var TheRandomIndex = UnityEngine.Random.Range(0, this.LoadedCrosslinks.TheCrosslinks.Length);
 		this.TheSelectedIndex = (int)TheRandomIndex;
 		Debug.Log("Json Loaded");
 		var TheImageUrl = this.LoadedCrosslinks.TheCrosslinks[this.TheSelectedIndex].TheImage;
@@ -169,12 +169,13 @@ public class opC_Crosspromote : MonoBehaviour
 			Debug.Log("No store for this platform");
 			this.DidExit = false;
 			this.NextScene();
+			return;
 		} }
 		if (!String.IsNullOrEmpty(TheStoreUrl)) {
 			Application.OpenURL(TheStoreUrl);
-			this.DidExit = false;
-			this.NextScene();
 		}
+		this.DidExit = false;
+		this.NextScene();
 		return;
 	}
 	

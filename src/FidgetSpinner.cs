@@ -117,7 +117,7 @@ public class FidgetSpinner : MonoBehaviour {
 		// new touch inside TapRect.
 		if (Dragging) {
 			DraggingTouch = FindTouchByFingerId(FingerId);
-			if (DraggingTouch.phase == TouchPhase.Ended) StopSpinMe();
+			if (DraggingTouch.phase == TouchPhase.Ended || DraggingTouch.phase == TouchPhase.Canceled) StopSpinMe();
 			else SpinMe();
 		} else {
 			Glide();
@@ -174,11 +174,12 @@ public class FidgetSpinner : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Returns a default Touch when no current touch has this finger id.
+	/// Returns a canceled default Touch when no current touch has this finger id.
 	/// </summary>
 	public Touch FindTouchByFingerId (int FindFingerId) {
 		Touch[] Touches = opC_To2_Global.opC_To2_HandlerScript.Touches;
 		Touch TheTouch = new Touch();
+		TheTouch.phase = TouchPhase.Canceled;
 		
 		for (int i=0;i < Touches.Length; i++) {
 			Touch T = Touches[i];

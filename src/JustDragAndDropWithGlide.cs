@@ -103,7 +103,7 @@ public class JustDragAndDropWithGlide : MonoBehaviour {
 		// gliding.
 		if (Dragging) {
 			DraggingTouch = FindTouchByFingerId(FingerId);
-			if (DraggingTouch.phase == TouchPhase.Ended) StopDragMe();
+			if (DraggingTouch.phase == TouchPhase.Ended || DraggingTouch.phase == TouchPhase.Canceled) StopDragMe();
 			else DragMe();
 		} else {
 			TryToStartDragMe();
@@ -117,7 +117,7 @@ public class JustDragAndDropWithGlide : MonoBehaviour {
 	}
 	
 	public void Glide () {
-		DragVelocity *= Mathf.Pow(VelocityDamping/100, Time.deltaTime);
+		DragVelocity *= Mathf.Pow(VelocityDamping, Time.deltaTime);
 		// Velocity is in world units per second, so it is multiplied by deltaTime to get this
 		// frame's movement.
 		Vector3 NewPosition = DraggableGameObject.transform.position + DragVelocity*Time.deltaTime;
@@ -128,6 +128,8 @@ public class JustDragAndDropWithGlide : MonoBehaviour {
 	public Touch FindTouchByFingerId (int FindFingerId) {
 		Touch[] Touches = opC_To2_Global.opC_To2_HandlerScript.Touches;
 		Touch TheTouch = new Touch();
+		// A finger no longer in the touch list counts as canceled.
+		TheTouch.phase = TouchPhase.Canceled;
 		
 		for (int i=0;i < Touches.Length; i++) {
 			Touch T = Touches[i];

@@ -47,8 +47,8 @@ public class OpSoundPlayer : MonoBehaviour {
 			// Parented to the player so these objects go when it is destroyed.
 			TheAudioSource.transform.parent = transform;
 
-			// Lifetime is the clip length in seconds.
-			Destroy(TheAudioSource,  TheSoundClip.AudioClip.length);
+			// Lifetime is the clip length in seconds at the playback pitch.
+			Destroy(TheAudioSource,  TheSoundClip.AudioClip.length / Mathf.Abs(TheAudioSourceComponent.pitch));
 		
 	}
 }

@@ -89,14 +89,14 @@ public class TouchRotate : MonoBehaviour
         {
             return;
         }
-        // While dragging, the tracked finger is looked up every frame. Phase Ended stops the drag,
-        // and any other phase moves it.
+        // While dragging, the tracked finger is looked up every frame. Phase Ended or Canceled
+        // stops the drag, and any other phase moves it.
         if (Dragging == true)
         {
             Touch TheTouch = FindTouchByFingerId(FingerId);
             Log(TheTouch);
 
-            if (TheTouch.phase == TouchPhase.Ended)
+            if (TheTouch.phase == TouchPhase.Ended || TheTouch.phase == TouchPhase.Canceled)
             {
                 Log("StopDrag");
                 StopDragMe();
@@ -152,7 +152,7 @@ public class TouchRotate : MonoBehaviour
 
     /// <summary>
     /// Checks only the first five touches. Returns a default Touch when the finger is not among
-    /// them.
+    /// them, with phase Canceled when the list has no more than five.
     /// </summary>
     public virtual new Touch FindTouchByFingerId(int FindFingerId)
     {
@@ -160,6 +160,7 @@ public class TouchRotate : MonoBehaviour
         Touch[] TheTouchArray = opC_To2_Global.opC_To2_HandlerScript.Touches;
 
         Touch TheTouch = new Touch();
+        TheTouch.phase = TouchPhase.Canceled;
 
         for (int i = 0; i < TheTouchArray.Length; i++)
         {

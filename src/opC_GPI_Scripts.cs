@@ -50,6 +50,7 @@ public class opC_GPI_Handler : MonoBehaviour
 	
 	public opC_GPI_Handler() {
 		this.DoLog = true;
+		this.InitOnAwake = true;
 		this.ExecuteOnInit = true;
 	}
 	

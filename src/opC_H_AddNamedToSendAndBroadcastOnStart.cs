@@ -16,12 +16,12 @@ using System;
 	}
 
 	//---------------------------------------------------------------------------------------------
-	// Start()
+	// Awake()
 	//
-	public new void Start()
+	public new void Awake()
 	{
-		// Start order between components is not fixed, so a sibling may already have sent in its
-		// own Start before this adds the target.
+		// Start order between components is not fixed, so the target is added in Awake, before a
+		// sibling sends in its own Start.
 		GameObject TheGameObject = GameObject.Find(TheGameObjectName);
 		
 		if (!TheGameObject) { return; }

@@ -2,7 +2,8 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// Adds the parent object as a target of the sibling broadcast and send components in Start.
+/// Adds the parent object as a target of the sibling broadcast and send components in Awake, before
+/// they send in their own Start.
 /// </summary>
 [Serializable] public class opC_H_AddParentToSendAndBroadcastOnStart : MonoBehaviour
 {
@@ -13,9 +14,9 @@ using System;
 	}
 
 	//---------------------------------------------------------------------------------------------
-	// Start()
+	// Awake()
 	//
-	public new void Start()
+	public new void Awake()
 	{
 		// Requires a parent. At the hierarchy root, transform.parent is null.
 		var TheParentGameObject = transform.parent.gameObject;

@@ -14,10 +14,11 @@ using System;
 	}
 
 	//---------------------------------------------------------------------------------------------
-	// Start()
+	// Awake()
 	//
-	public new void Start()
+	public new void Awake()
 	{
+		// Added in Awake, before a sibling sends in its own Start.
 		var TheGameObject = gameObject;
 
 		var TheBroadCastTriggerId = GetComponent(typeof(opC_H_BroadCastTriggerId)) as opC_H_BroadCastTriggerId;

@@ -89,8 +89,8 @@ using System;
 
 
 		for (int g = 0; g < BroadcastToGameObjects.Length; g++) {
-			// DontRequireReceiver lets objects without the handler pass silently.
-			BroadcastToGameObjects[g].BroadcastMessage("TriggerIdFromSendMessage", TriggerId, SendMessageOptions.DontRequireReceiver);
+			// DontRequireReceiver lets objects without the handler pass silently; empty slots are skipped.
+			if (BroadcastToGameObjects[g]) BroadcastToGameObjects[g].BroadcastMessage("TriggerIdFromSendMessage", TriggerId, SendMessageOptions.DontRequireReceiver);
 		}
 
 		if (DestroyOnBroadcast) {

@@ -58,8 +58,8 @@ using System;
 	//
 	public void Start()
 	{
-		// Start overwrites the clock, so a trigger id received before this Start is lost.
-		TheClock = (!StartClockOnStart) ? -1 : 0;
+		// Only StartClockOnStart sets the clock, so a trigger id received before this Start is kept.
+		if (StartClockOnStart) TheClock = 0;
 		
 		if (IDOnStart) {
 			InstantiateDestroy ();
@@ -143,10 +143,9 @@ using System;
 			}
 
 			if (AddMyRotation) {
-				// Euler angles are added per axis, e.g. 30° about y plus 45° about y gives 75°
-				// about y.
-				var euler = nRot.eulerAngles + transform.eulerAngles;
-				nRot = Quaternion.Euler (euler);
+				// This object's rotation is applied on top, e.g. 30° about y and 45° about y gives
+				// 75° about y.
+				nRot = transform.rotation * nRot;
 			}
 
 

@@ -83,9 +83,10 @@ using System;
 
 		InstantiateAllGameObjects();
 
-		if (DestroyGameObjectOnExecute) { Destroy(gameObject); }
+		// Destroy waits for the frame's end, so IsInitiated is cleared to ignore later entries.
+		if (DestroyGameObjectOnExecute) { IsInitiated = false; Destroy(gameObject); }
 		// If neither flag is set, every entering collider spawns another set.
-		if (DestroyComponentOnExecute) { Destroy(this); }
+		if (DestroyComponentOnExecute) { IsInitiated = false; Destroy(this); }
 
 	}
 
@@ -113,8 +114,7 @@ using System;
 				// The prefab position is an offset that is not rotated. Example: this at (0,2,0),
 				// prefab at (1,0,0), gives (1,2,0).
 				Vector3 nPos = transform.position + GameObjectsToInstantiate[i].transform.position;
-				var euler = ((!IAtQuaternionIdentity) ? transform.localEulerAngles : Vector3.zero) + GameObjectsToInstantiate[i].transform.localEulerAngles;
-				Quaternion nRot = Quaternion.Euler(euler);
+				Quaternion nRot = ((!IAtQuaternionIdentity) ? transform.localRotation : Quaternion.identity) * GameObjectsToInstantiate[i].transform.localRotation;
 
 
 

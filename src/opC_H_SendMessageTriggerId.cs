@@ -59,7 +59,7 @@ using System;
 
 
 		for (int g = 0; g < SendMessageToGameObjects.Length; g++) {
-			SendMessageToGameObjects[g].SendMessage("TriggerIdFromSendMessage", TriggerId, SendMessageOptions.DontRequireReceiver);
+			if (SendMessageToGameObjects[g]) SendMessageToGameObjects[g].SendMessage("TriggerIdFromSendMessage", TriggerId, SendMessageOptions.DontRequireReceiver);
 		}
 
 

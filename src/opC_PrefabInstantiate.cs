@@ -36,13 +36,18 @@ public class opC_PrefabInstantiate : MonoBehaviour
 	public bool DestroyThisComponent = true;
 
     /// <summary>
-    /// Runs Execute once per matching entry, so a duplicated id runs it more than once.
+    /// Runs Execute once per matching entry, so a duplicated id runs it more than once. Before
+    /// the prefabs are looked up, it runs Init instead.
     /// </summary>
     public virtual void TriggerIdFromSendMessage(string RecivedTriggerId)
     {
         for(int i = 0; i < TriggerIds.Length; i++)
         {
-            if(RecivedTriggerId == TriggerIds[i]) Execute();
+            if(RecivedTriggerId == TriggerIds[i])
+            {
+                if (GameObjectsToInstantiate == null) Init();
+                else Execute();
+            }
         }
     }
 

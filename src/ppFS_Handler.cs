@@ -116,7 +116,7 @@ public class ppFS_Handler : MonoBehaviour {
 		Log("GetPlayerPrefs");
 		if (PlayerPrefs.HasKey (PlayerPrefsKey)) {
 			string data = PlayerPrefs.GetString(PlayerPrefsKey);
-			Progress = float.Parse(data);
+			Progress = float.Parse(data, System.Globalization.CultureInfo.InvariantCulture);
 			
 			// Setting the level here stops Execute from treating the loaded progress as a
 			// level-up.
@@ -128,7 +128,7 @@ public class ppFS_Handler : MonoBehaviour {
 	public void SetPlayerPrefsKey () {
 		Log("SetPlayerPrefsKey");
 		
-		PlayerPrefs.SetString(PlayerPrefsKey, Progress.ToString());
+		PlayerPrefs.SetString(PlayerPrefsKey, Progress.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		
 		Log("Successfully SetPlayerPrefsKey");
 	}

@@ -131,12 +131,11 @@ public class ppP_PuzzlePiece : MonoBehaviour {
 		//dragme
 		if(Dragging == true) {
 		
-			// A finger no longer in the touch list yields a default Touch, whose phase is not
-			// Ended, so the drag does not stop here.
+			// A finger no longer in the touch list yields a default Touch with phase Canceled.
 			DraggingTouch = FindTouchByFingerId(FingerId);
 		
-			//stop drag if touch phase ended
-			if(DraggingTouch.phase == TouchPhase.Ended) {
+			//stop drag if touch phase ended or canceled
+			if(DraggingTouch.phase == TouchPhase.Ended || DraggingTouch.phase == TouchPhase.Canceled) {
 				StopDragMe();
 				
 			//proceed with dragging
@@ -196,7 +195,7 @@ public class ppP_PuzzlePiece : MonoBehaviour {
 		
 						// Alpha goes from 1 to 0, moving from ReleasePosition to GoalPosition.
 						AnimationAlpha = TweeningFunction.EaseFloat(AnimateSnapTween, Time.time - StopDragTime, 1, -1, AnimateSnapSeconds);
-						transform.position = GoalPosition + (ReleasePosition - GoalPosition) * AnimationAlpha;
+						DraggableGameObject.transform.position = GoalPosition + (ReleasePosition - GoalPosition) * AnimationAlpha;
 						
 					}
 				}
@@ -210,7 +209,7 @@ public class ppP_PuzzlePiece : MonoBehaviour {
 					if((Time.time - StopDragTime) <= (AnimateBackSeconds + 0.1f)) {
 
 						AnimationAlpha = TweeningFunction.EaseFloat(AnimateBackTween, Time.time - StopDragTime, 1, -1, AnimateBackSeconds);
-						transform.position = StartPosition + (ReleasePosition - StartPosition) * AnimationAlpha;
+						DraggableGameObject.transform.position = StartPosition + (ReleasePosition - StartPosition) * AnimationAlpha;
 						
 						// Change -1 + StartScaleFactor takes the scale from 1 back to
 						// StartScaleFactor, the size set in Init.
@@ -228,6 +227,7 @@ public class ppP_PuzzlePiece : MonoBehaviour {
 		// Needs opC_To2_Global.opC_To2_HandlerScript set; the first touch with the finger id wins.
 		Touch[] TheTouches = opC_To2_Global.opC_To2_HandlerScript.Touches;
 		Touch TheTouch = new Touch();
+		TheTouch.phase = TouchPhase.Canceled;
 		
 		for(int i = 0; i < TheTouches.Length; i++) {
 			if(TheTouches[i].fingerId == FindFingerId) {

@@ -29,7 +29,7 @@ public class UiRetinaLocalScale : MonoBehaviour
 
 		Vector2 V2 = TheRectTransform.localScale;
 
-		TheRectTransform.localScale = (V2*RetinaScale);
+		TheRectTransform.localScale = new Vector3(V2.x*RetinaScale, V2.y*RetinaScale, TheRectTransform.localScale.z);
 
 	}
 	

@@ -45,9 +45,17 @@ public class J02_Progress : EngineTest
 	public void SavedProgressLoadsWithoutLevelUpAndClearStartsAfresh()
 	{
 		PlayerPrefs.SetString("ppFS_Progress", "2.5");
-		ppFS_Handler h = Handler(false);
-		new GameObject("Init", typeof(ppFS_InitHandler));
-		Host.Frame();
+		// Loaded after the device language has switched to a comma-decimal one.
+		System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+		ppFS_Handler h;
+		try
+		{
+			h = Handler(false);
+			new GameObject("Init", typeof(ppFS_InitHandler));
+			Host.Frame();
+		}
+		finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
 		Assert.Equal(2.5f, h.Progress);
 		Assert.Equal(2, h.TheLvl);
 		Assert.True(Has("Init1") && Has("Init2"));

@@ -117,4 +117,26 @@ public class J14_PuzzlePlay : EngineTest
 		Assert.False(selector.activeSelf);
 		NoErrors();
 	}
+
+	[Fact]
+	public void VanishedFingerReleasesPieceAndSeparateDraggableSwooshesBack()
+	{
+		Build();
+		Probe lost = Probe.All[2];
+		Touch(lost.transform.position, TouchPhase.Began);
+		Touch(new Vector3(-2, -5, 0), TouchPhase.Moved);
+		Host.Frame(3); // the finger is gone from the touch list, with no Ended
+		Assert.Equal(new Vector3(-2, -5, 0), lost.transform.position);
+
+		GameObject own = new GameObject("Own"), drag = new GameObject("Drag", typeof(BoxCollider));
+		Add<ppP_PuzzlePiece>(own, q => { q.DraggableGameObject = drag; q.DoAnimateBack = true; q.TheLocalScale = Vector3.one; q.StartPosition = new Vector3(4, -4, 0); });
+		Host.Frame();
+		Touch(new Vector3(4, -4, 0), TouchPhase.Began);
+		Touch(new Vector3(0, -6, 0), TouchPhase.Moved);
+		Touch(new Vector3(0, -6, 0), TouchPhase.Ended);
+		Host.Frame(60);
+		Assert.Equal(new Vector3(4, -4, 0), drag.transform.position);
+		Assert.Equal(Vector3.zero, own.transform.position);
+		NoErrors();
+	}
 }

@@ -44,6 +44,13 @@ public class J15_LookAround : EngineTest
 		Host.Frame(30);
 		Assert.Equal(-35f, A(parent.localEulerAngles.y), 2);
 		Assert.Equal(0f, A(parent.localEulerAngles.x), 2);
+		// A finger that leaves the touch list with no Ended eases out the same way.
+		Host.Touches(Finger(1, 300, 500, TouchPhase.Began));
+		Host.Frame();
+		Host.Touches(Finger(1, 340, 500, TouchPhase.Moved));
+		Host.Frame(31);
+		Assert.Equal(-25f, A(parent.localEulerAngles.y), 2);
+		Assert.Equal(0f, A(parent.localEulerAngles.x), 2);
 		NoErrors();
 	}
 

@@ -37,7 +37,7 @@ public class J21_GamePad : EngineTest
 		new GameObject("Resolution", typeof(ResolutionHandler));
 		new GameObject("Touch", typeof(opC_To2_Handler));
 		new GameObject("Ui", typeof(UiHandler));
-		opC_GPI_Handler pad = Add<opC_GPI_Handler>(new GameObject("GamePad"), h => h.InitOnAwake = true);
+		opC_GPI_Handler pad = new GameObject("GamePad").AddComponent<opC_GPI_Handler>(); // default settings
 		Prefabs(new[] { Ui("GamePadContainerBottom", 0), Ui("TopBottomRow", 0), Ui("TopBottomColumn", 0), Ui("Image", 100),
 			Button("ButtonLeft", ENUM_GamePadButtons.ButtonLeft), Button("ButtonRight", ENUM_GamePadButtons.ButtonRight), Button("ButtonJump", ENUM_GamePadButtons.ButtonA) });
 		GameObject canvas = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas)), bar = new GameObject("Bar", typeof(RectTransform));
@@ -75,7 +75,7 @@ public class J21_GamePad : EngineTest
 	[Fact]
 	public void HandlerPublishesEachAxisAndButton()
 	{
-		opC_GPI_Handler pad = Add<opC_GPI_Handler>(new GameObject("GamePad"), h => h.InitOnStart = true);
+		opC_GPI_Handler pad = Add<opC_GPI_Handler>(new GameObject("GamePad"), h => { h.InitOnAwake = false; h.InitOnStart = true; });
 		pad.ButtonLeft = pad.ButtonRight = pad.ButtonDown = pad.ButtonB = 1;
 		Host.Frame();
 		Assert.Equal(0f, opC_GPI_Global.RawInputHorizontal);

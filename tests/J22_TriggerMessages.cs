@@ -23,19 +23,20 @@ public class J22_TriggerMessages : EngineTest
 		sender.transform.SetParent(p.transform);
 		sender.SetActive(false);
 		self = Add<Rx>(sender);
-		if (!onAwake)
-		{
-			Add<opC_H_AddNamedToSendAndBroadcastOnStart>(sender, a => a.TheGameObjectName = "Named");
-			Add<opC_H_AddParentToSendAndBroadcastOnStart>(sender);
-			Add<opC_H_AddThisToSendAndBroadcastOnStart>(sender);
-		}
 		Add<opC_H_BroadCastTriggerId>(sender, b => { b.TriggerId = "B"; b.BroadcastToGameObjects = new GameObject[0]; b.DestroyOnBroadcast = !onAwake; });
 		Add<opC_H_SendMessageTriggerId>(sender, s => { s.TriggerId = "S"; s.SendMessageToGameObjects = new GameObject[0]; });
+		// The adders come after the senders, whose Start runs first.
 		if (onAwake)
 		{
 			Add<opC_H_AddNamedToSendAndBroadcast_2>(sender, a => a.TheGameObjectName = new[] { "Named", "Nobody" });
 			Add<opC_H_AddParentToSendAndBroadcast_2>(sender);
 			Add<opC_H_AddThisToSendAndBroadcast_2>(sender);
+		}
+		else
+		{
+			Add<opC_H_AddNamedToSendAndBroadcastOnStart>(sender, a => a.TheGameObjectName = "Named");
+			Add<opC_H_AddParentToSendAndBroadcastOnStart>(sender);
+			Add<opC_H_AddThisToSendAndBroadcastOnStart>(sender);
 		}
 		sender.SetActive(true);
 		Host.Frame();

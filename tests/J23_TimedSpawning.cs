@@ -25,6 +25,17 @@ public class J23_TimedSpawning : EngineTest
 	}
 
 	[Fact]
+	public void TriggerIdFromSiblingStartBeforeOwnStartIsKept()
+	{
+		GameObject coin = Host.Prefab("Coin"), spawner = new GameObject("Spawner");
+		Add<opC_H_BroadCastTriggerId>(spawner, b => { b.TriggerId = "Go"; b.BroadcastToGameObjects = new[] { spawner }; });
+		Add<opC_H_InstantiateDestroy>(spawner, d => { d.TriggerIds = new[] { "Go" }; d.GameObjectsToInstantiate = new[] { coin }; d.GameObjectsToDestroy = new GameObject[0]; });
+		Host.Frame(17);
+		Assert.True(Find("Coin(Clone)") && spawner == null);
+		NoErrors();
+	}
+
+	[Fact]
 	public void DelayObjectTriggersInPlaceSwapThenSpawnsUnderNamedParent()
 	{
 		GameObject canvas = new GameObject("Canvas", typeof(RectTransform), typeof(Canvas));

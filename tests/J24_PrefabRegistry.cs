@@ -64,4 +64,14 @@ public class J24_PrefabRegistry : EngineTest
 		Assert.Equal(0, Count("C(Clone)") + Count("D(Clone)"));
 		NoErrors();
 	}
+
+	[Fact]
+	public void TriggerWithDefaultInitFlagsLooksUpAndInstantiates()
+	{
+		GameObject at = At(p => { p.ThePrefabName = "Tree"; p.TriggerIds = new[] { "Go" }; });
+		Host.Frame();
+		at.SendMessage("TriggerIdFromSendMessage", "Go");
+		Assert.Equal("B(Clone)", at.transform.GetChild(0).name);
+		NoErrors();
+	}
 }

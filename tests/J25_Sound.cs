@@ -48,7 +48,7 @@ public class J25_Sound : EngineTest
 		Assert.InRange(a.pitch, 0.8f, 1f);
 		Host.Frame(4);
 		Assert.True(a);
-		Host.Frame();
+		Host.Frame(3); // the 0.1 s clip lasts up to 0.125 s at pitch 0.8
 		Assert.True(a == null);
 		NoErrors();
 	}

@@ -25,7 +25,7 @@ public class J29_RetinaUi : EngineTest
 		Add<UiRetinaSpacingsAndText>(e);
 		Add<UiSetAnchorOnStart>(e, a => { a.TheAnchoMin = a.TheAnchoMax = new Vector2(0.5f, 1); a.StartPositionMultiplier = new Vector2(2, 1); });
 		Assert.Equal(new Vector2(30, 60), rt.anchoredPosition);
-		Assert.Equal(1.5f, rt.localScale.x);
+		Assert.Equal(new Vector3(1.5f, 1.5f, 1), rt.localScale);
 		Assert.Equal(new Vector2(150, 60), rt.sizeDelta);
 		Assert.Equal(45, e.GetComponent<Text>().fontSize);
 		Assert.Equal(new[] { 3f, 9f, 6f }, new[] { sp.TheMargins.Top, sp.TheMargins.Bottom, sp.ThePaddings.Left });

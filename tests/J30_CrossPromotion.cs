@@ -25,13 +25,13 @@ public class J30_CrossPromotion : EngineTest
 	}
 
 	// Serves the cross-promotion JSON, and a PNG header of 7 × 3 pixels for any .png.
-	void Serve()
+	void Serve(string androidLink = "and")
 	{
 		url = FreeUrl();
 		server = new HttpListener();
 		server.Prefixes.Add(url);
 		server.Start();
-		byte[] json = Encoding.UTF8.GetBytes("{\"TheCrosslinks\":[{\"TheName\":\"G\",\"TheImage\":\"" + url + "i.png\",\"AndroidLink\":\"and\",\"IPhonePlayerLink\":\"ios\"}]}");
+		byte[] json = Encoding.UTF8.GetBytes("{\"TheCrosslinks\":[{\"TheName\":\"G\",\"TheImage\":\"" + url + "i.png\",\"AndroidLink\":\"" + androidLink + "\",\"IPhonePlayerLink\":\"ios\"}]}");
 		byte[] png = { 137, 80, 78, 71, 13, 10, 26, 10, 0, 0, 0, 13, 73, 72, 68, 82, 0, 0, 0, 7, 0, 0, 0, 3 };
 		Task.Run(async () =>
 		{
@@ -142,5 +142,17 @@ public class J30_CrossPromotion : EngineTest
 			Assert.NotNull(GameObject.Find("Next(Clone)"));
 			NoErrors();
 		}
+
+		// An entry with no link for the platform opens nothing and goes on.
+		server.Stop();
+		Host.Reset();
+		Serve("");
+		Host.Platform = RuntimePlatform.Android;
+		Build(url);
+		Until(() => Host.Logs.Contains("Json Loaded"));
+		GameObject.Find("Promo").SendMessage("TriggerIdFromSendMessage", "opC_Crosspromote_VisitStore");
+		Assert.Empty(Host.OpenedUrls);
+		Assert.NotNull(GameObject.Find("Next(Clone)"));
+		NoErrors();
 	}
 }

@@ -36,6 +36,16 @@ public class J32_DragAndGlide : EngineTest
 		Host.Frame(20);
 		Assert.True(box.transform.position.x > x && drag.DragVelocity.x < v && drag.DragVelocity.x > 0);
 		Assert.Equal(1f, box.transform.position.y, 3);
+		// A finger gone from the touch list with no Ended leaves the object held still where it
+		// was; it does not jump to the corner.
+		Host.Touches(Finger(4, 320, 568, TouchPhase.Began));
+		Host.Frame();
+		Host.Touches(Finger(4, 320, 568, TouchPhase.Moved));
+		Host.Frame();
+		x = box.transform.position.x;
+		Host.Frame(2);
+		Assert.Equal(x, box.transform.position.x, 3);
+		Assert.Equal(1f, box.transform.position.y, 3);
 		NoErrors();
 	}
 }
