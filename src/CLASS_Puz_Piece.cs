@@ -1,4 +1,3 @@
-using UnityEngine;
 
 
 #pragma warning disable 109

@@ -1,16 +1,6 @@
 using System;
-using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript;
-using UnityScript.Lang;
-using Boo;
-using Boo.Lang.Runtime;
-using Boo.Lang;
-using System.Collections.Generic;
-using UnityEngine.Events;
-using UnityEngine.Purchasing;
-using UnityEngine.SceneManagement;
 
 
 [Serializable]
@@ -178,10 +168,6 @@ public class opC_Crosspromote : MonoBehaviour
 		this.NextScene();
 		return;
 	}
-	
-	public virtual void Main() {
-		return;
-	}
 }
 
 
@@ -208,10 +194,6 @@ public class CrossPromotePopup : MonoBehaviour
 			TheUiHandlerScript.End();
 			TheUiHandlerScript.Draw();
 		}
-		return;
-	}
-	
-	public virtual void Main() {
 		return;
 	}
 }

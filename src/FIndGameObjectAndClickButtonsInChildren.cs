@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Finds each named object, calls ButtonClick on every UiButtonInstantiateOnClick beneath it, and
@@ -29,7 +28,7 @@ public class FIndGameObjectAndClickButtonsInChildren : MonoBehaviour
     {
         if (DoLog)
         {
-            Debug.Log(RuntimeServices.op_Addition("ScriptName : ", TheMessage));
+            Debug.Log("ScriptName : " + TheMessage);
         }
     }
     public virtual new void Awake()

@@ -73,4 +73,4 @@ public class FS_1_Two_UnlockedPopup : MonoBehaviour {
 		theUiHandler.Draw();
 	}
 
-} // Main
+}

@@ -271,4 +271,4 @@ public class FidgetSpinner : MonoBehaviour {
 		DraggableGameObject.transform.localEulerAngles = new Vector3(0,0,Rotz - OffsetRotationZ);
 	}	
 
-} // Main
+}

@@ -1,9 +1,4 @@
-using UnityEngine;
 using System;
-using UnityEngine.Purchasing;
-using UnityEngine.Purchasing.Security;
-using UnityEngine.Assertions;
-using UnityEngine.UI;
 
 /// <summary>
 /// Serializable lists of object names and trigger ids, with no behavior of its own.

@@ -80,6 +80,4 @@ public class GoToPuzzle : MonoBehaviour
 
 	}
 	////////////////////////////////////////////////////
-
-	public virtual void Main () {}
 }

@@ -49,10 +49,5 @@ public class Hand : MonoBehaviour
 	}
 	
 	
-	
-	public virtual void Main ()
-	{
-	
-	}
 
 }

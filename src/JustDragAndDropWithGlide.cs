@@ -206,4 +206,4 @@ public class JustDragAndDropWithGlide : MonoBehaviour {
 		DraggableGameObject.transform.position = DestinationPosition;
 	}	
 
-} // Main
+}

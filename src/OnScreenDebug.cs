@@ -1,14 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript;
-using UnityScript.Lang;
-using Boo;
-using Boo.Lang.Runtime;
-using Boo.Lang;
-using UnityEngine.Events;
-using UnityEngine.Purchasing;
-using UnityEngine.SceneManagement;
 
 
 [Serializable]
@@ -27,9 +19,5 @@ public class OnScreenDebug : MonoBehaviour
 	
 	public virtual void Debug(String TheText) {
 		this.TextComponent.text = TheText;
-	}
-	
-	public virtual void Main() {
-		return;
 	}
 }

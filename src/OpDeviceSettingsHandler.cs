@@ -1,13 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript;
-using UnityScript.Lang;
-using Boo;
-using Boo.Lang.Runtime;
-using Boo.Lang;
-using UnityEngine.Events;
-using UnityEngine.Purchasing;
-using UnityEngine.SceneManagement;
 
 
 [Serializable]
@@ -24,10 +16,6 @@ public class OpDeviceSettingsHandler : MonoBehaviour
 	public virtual void Start() {
 		Application.targetFrameRate = this.TargetFrameRate;
 		Screen.sleepTimeout = this.TheSleepTimeout;
-		return;
-	}
-	
-	public virtual void Main() {
 		return;
 	}
 }

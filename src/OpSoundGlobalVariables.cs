@@ -10,6 +10,4 @@ public class OpSoundGlobalVariables : MonoBehaviour {
 	public static OpSoundPlayer SoundPlayerScript = null;
 	
 	//contains functionality if script is triggered by a scene
-	public virtual void Main() {
-	}
 }

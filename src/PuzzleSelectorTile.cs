@@ -101,6 +101,4 @@ public class PuzzleSelectorTile : MonoBehaviour
 	}
 
 	////////////////////////////////////////////////////
-
-	public virtual void Main () {}
 }

@@ -1,14 +1,6 @@
 using System;
 using UnityEngine;
-using UnityScript;
-using UnityScript.Lang;
-using Boo;
-using Boo.Lang.Runtime;
-using Boo.Lang;
 using System.IO;
-using UnityEngine.Events;
-using UnityEngine.Purchasing;
-using UnityEngine.SceneManagement;
 
 
 [Serializable]
@@ -41,10 +33,6 @@ public class ScreenShotMovie : MonoBehaviour
 	public virtual void Update() {
 		var filename = String.Format("{0}/{1:D04} shot.png", this.realFolder, Time.frameCount);
 		ScreenCapture.CaptureScreenshot(filename);
-		return;
-	}
-	
-	public virtual void Main() {
 		return;
 	}
 }

@@ -1,13 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript;
-using UnityScript.Lang;
-using Boo;
-using Boo.Lang.Runtime;
-using Boo.Lang;
-using UnityEngine.Events;
-using UnityEngine.Purchasing;
-using UnityEngine.SceneManagement;
 
 
 [Serializable]
@@ -57,7 +49,7 @@ public class SetStateHandlerOnAwake : MonoBehaviour
 	
 	public virtual void SetTheApplicationState() {
 		if (this.SetApplicationState) {
-			Debug.Log(RuntimeServices.op_Addition("ApplicationState Changed: SetStateHandlerOnAwake from ", this.gameObject.name));
+			Debug.Log("ApplicationState Changed: SetStateHandlerOnAwake from " + this.gameObject.name);
 			GlobalVariables.StateHandlerScript.ApplicationState = this.ApplicationState;
 		}
 		return;
@@ -65,13 +57,9 @@ public class SetStateHandlerOnAwake : MonoBehaviour
 	
 	public virtual void SetTheUiState() {
 		if (this.SetUiState) {
-			Debug.Log(RuntimeServices.op_Addition("UiState Changed: SetStateHandlerOnAwake from ", this.gameObject.name));
+			Debug.Log("UiState Changed: SetStateHandlerOnAwake from " + this.gameObject.name);
 			GlobalVariables.StateHandlerScript.UiState = this.UiState;
 		}
-		return;
-	}
-	
-	public virtual void Main() {
 		return;
 	}
 }

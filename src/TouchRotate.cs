@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Turns the camera parent when one finger drags from inside TheTouchArea. The turn eases out after
@@ -44,7 +43,7 @@ public class TouchRotate : MonoBehaviour
     {
         if (DoLog)
         {
-            Debug.Log(RuntimeServices.op_Addition("ppRP_TouchRotate : ", TheMessage));
+            Debug.Log("ppRP_TouchRotate : " + TheMessage);
         }
     }
     public virtual new void Awake()

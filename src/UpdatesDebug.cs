@@ -1,15 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript;
-using UnityScript.Lang;
-using Boo;
-using Boo.Lang.Runtime;
-using Boo.Lang;
 using System.IO;
-using UnityEngine.Events;
-using UnityEngine.Purchasing;
-using UnityEngine.SceneManagement;
 
 
 [Serializable]
@@ -49,10 +41,6 @@ public class UpdatesDebug : MonoBehaviour
 		this.TextComponent.text = (i + String.Empty);
 		var filename = String.Format("{0}/{1:D04} shot.png", this.realFolder, Time.frameCount);
 		ScreenCapture.CaptureScreenshot(filename);
-		return;
-	}
-	
-	public virtual void Main() {
 		return;
 	}
 }

@@ -1,13 +1,5 @@
 using System;
-using UnityEngine.SceneManagement;
 using UnityEngine;
-using UnityScript;
-using UnityScript.Lang;
-using Boo;
-using Boo.Lang.Runtime;
-using Boo.Lang;
-using UnityEngine.Events;
-using UnityEngine.Purchasing;
 
 
 [Serializable]
@@ -26,7 +18,7 @@ public class AAADefaultScript : MonoBehaviour
 	
 	public virtual void Log(object TheMessage) {
 		if (this.DoLog) {
-			Debug.Log(RuntimeServices.op_Addition("ScriptName : ", TheMessage));
+			Debug.Log("ScriptName : " + TheMessage);
 		}
 		return;
 	}
@@ -61,10 +53,6 @@ public class AAADefaultScript : MonoBehaviour
 			return;
 		}
 		this.Log("Execute");
-		return;
-	}
-	
-	public virtual void Main() {
 		return;
 	}
 }
@@ -103,10 +91,6 @@ public class PixelPerfectCamera : MonoBehaviour
 		A2dGraphicsVariables.CameraPixelPosition = new Vector2(this.CameraPositionLeft, this.CameraPositionTop);
 		var TheNewPosition = new Vector3((((Screen.width * 1f) / (A2dGraphicsVariables.PixelsPerUnit * this.CameraPixelZoom)) * 0.5f) + (1 / (A2dGraphicsVariables.PixelsPerUnit * 1f) * this.CameraPositionLeft), -(((Screen.height * 1f) / (A2dGraphicsVariables.PixelsPerUnit * this.CameraPixelZoom)) * 0.5f) + (1 / (A2dGraphicsVariables.PixelsPerUnit * 1f) * -this.CameraPositionTop), this.CameraPositionZ);
 		this.transform.position = TheNewPosition;
-		return;
-	}
-	
-	public virtual void Main() {
 		return;
 	}
 }
@@ -165,10 +149,6 @@ public class A2dGraphicsVariables : MonoBehaviour
 	public static SpriteSheet[] SpriteSheets;
 	[NonSerialized()]
 	public static SpriteGraphic[] SpriteGraphics;
-	
-	public virtual void Main() {
-		return;
-	}
 }
 
 
@@ -194,10 +174,6 @@ public class PixelPerfectTextMesh : MonoBehaviour
 	}
 	
 	public virtual void Update() {
-		return;
-	}
-	
-	public virtual void Main() {
 		return;
 	}
 }
@@ -236,10 +212,6 @@ public class A2dSettingsHandeler : MonoBehaviour
 		A2dGraphicsVariables.PixelMultiplyer = ((this.ReversePixelMultiplyer) ? ((1f / this.PixelMultiplyer)) : (this.PixelMultiplyer));
 		return;
 	}
-	
-	public virtual void Main() {
-		return;
-	}
 }
 
 
@@ -262,10 +234,6 @@ public class SpriteHandeler : MonoBehaviour
 		A2dGraphicsVariables.SpriteGraphics = ( NewSpriteGraphicArray.ToBuiltin(typeof(SpriteGraphic)) as SpriteGraphic[] );
 		return;
 	}
-	
-	public virtual void Main() {
-		return;
-	}
 }
 
 
@@ -286,10 +254,6 @@ public class SpriteSheetHandeler : MonoBehaviour
 			NewSpriteSheetArray.Push(TheSpriteSheet);
 		}
 		A2dGraphicsVariables.SpriteSheets = ( NewSpriteSheetArray.ToBuiltin(typeof(SpriteSheet)) as SpriteSheet[] );
-		return;
-	}
-	
-	public virtual void Main() {
 		return;
 	}
 }

@@ -1,13 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript;
-using UnityScript.Lang;
-using Boo;
-using Boo.Lang.Runtime;
-using Boo.Lang;
-using UnityEngine.Events;
-using UnityEngine.Purchasing;
-using UnityEngine.SceneManagement;
 
 
 [Serializable]
@@ -25,10 +17,6 @@ public class opC_GPI_Global : MonoBehaviour
 	public static float RawInputButtonTwo;
 	
 	public opC_GPI_Global() {
-	}
-	
-	public virtual void Main() {
-		return;
 	}
 }
 
@@ -56,7 +44,7 @@ public class opC_GPI_Handler : MonoBehaviour
 	
 	public virtual void Log(String TheMessage) {
 		if (this.DoLog) {
-			Debug.Log(RuntimeServices.op_Addition("opC_GamePadInputHandler : ", TheMessage));
+			Debug.Log("opC_GamePadInputHandler : " + TheMessage);
 		}
 		return;
 	}
@@ -101,10 +89,6 @@ public class opC_GPI_Handler : MonoBehaviour
 	
 	public virtual void Update() {
 		this.Execute();
-		return;
-	}
-	
-	public virtual void Main() {
 		return;
 	}
 }

@@ -1,13 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript;
-using UnityScript.Lang;
-using Boo;
-using Boo.Lang.Runtime;
-using Boo.Lang;
-using UnityEngine.Events;
-using UnityEngine.Purchasing;
-using UnityEngine.SceneManagement;
 
 
 [Serializable]
@@ -34,9 +26,5 @@ public class opC_H_UtilFunctions : MonoBehaviour
 		DecimalPlaces = (int)Mathf.Pow(10, DecimalPlaces);
 		TheFloat = (Mathf.Round((TheFloat * DecimalPlaces)) / DecimalPlaces);
 		return TheFloat;
-	}
-	
-	public virtual void Main() {
-		return;
 	}
 }

@@ -183,6 +183,4 @@ public class opC_OrC_AnimatedTextureSprite : MonoBehaviour
 		
 		
 		
-		void  Main (){}
-		
 }

@@ -3,8 +3,6 @@ using UnityEngine;
 
 #pragma warning disable 109
 
-using UnityScript.Lang
-;
 [System.Serializable]
 public class opC_OrC_FillScreenUiBorders : MonoBehaviour
 {

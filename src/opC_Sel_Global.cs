@@ -9,6 +9,4 @@ public class opC_Sel_Global : MonoBehaviour {
 	public static opC_Sel_Handler opC_Sel_HandlerScript = null;
 	
 	//contains functionality if script is triggered by a scene
-	public virtual void Main() {
-	}
 }

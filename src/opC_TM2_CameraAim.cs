@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 [System.Serializable]
 public class opC_TM2_CameraAim : MonoBehaviour{		
 	//! Should we log this Component
@@ -70,6 +69,4 @@ public class opC_TM2_CameraAim : MonoBehaviour{
 	public virtual void  Update (){	
 		Execute();
 	}
-	public virtual void  Main (){		
-	}	
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 [System.Serializable]
 public class opC_TM2_ExecuteMySettersAndInit : MonoBehaviour{		
 	//! Should we log this Component
@@ -89,6 +88,4 @@ public class opC_TM2_ExecuteMySettersAndInit : MonoBehaviour{
 		// whether it actually draws.
 		opC_TM2_Global.opC_TM2_TileMapHandlerScript.Init();
 	}
-	public virtual void  Main (){		
-	}	
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 [System.Serializable]
 public class opC_TM2_FollowPositionInPixels : MonoBehaviour{		
 	//! Should we log this Component
@@ -98,6 +97,4 @@ public class opC_TM2_FollowPositionInPixels : MonoBehaviour{
 	public virtual void  Update (){
 		Execute();
 	}
-	public virtual void  Main (){		
-	}	
 }

@@ -16,6 +16,4 @@ public class opC_TM2_Global : MonoBehaviour {
 	public static GameObject ThePlayer = null;
 	
 	//contains functionality if script is triggered by a scene
-	public virtual void Main() {
-	}
 }

@@ -61,6 +61,4 @@ public class opC_TM2_GoToNextLevel : MonoBehaviour {
 	}
 
 	//contains functionality if script is triggered by a scene
-	public virtual void Main() {
-	}
 }

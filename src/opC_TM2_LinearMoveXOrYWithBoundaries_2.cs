@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 [System.Serializable]
 public class opC_TM2_LinearMoveXOrYWithBoundaries_2 : MonoBehaviour{		
 	//! Should we log this Component
@@ -120,6 +119,4 @@ public class opC_TM2_LinearMoveXOrYWithBoundaries_2 : MonoBehaviour{
 	public virtual void  Update (){	
 		Execute();
 	}
-	public virtual void  Main (){		
-	}	
 }

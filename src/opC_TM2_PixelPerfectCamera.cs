@@ -139,6 +139,4 @@ public class opC_TM2_PixelPerfectCamera : MonoBehaviour {
 	}
 
 	//contains functionality if script is triggered by a scene
-	public virtual void Main() {
-	}	
 }

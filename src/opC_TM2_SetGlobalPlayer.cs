@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 [System.Serializable]
 public class opC_TM2_SetGlobalPlayer : MonoBehaviour{		
 	//! Should we log this Component
@@ -61,6 +60,4 @@ public class opC_TM2_SetGlobalPlayer : MonoBehaviour{
 		opC_TM2_Global.ThePlayer = this.gameObject;
 		
 	}
-	public virtual void  Main (){		
-	}	
 }

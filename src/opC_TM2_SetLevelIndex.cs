@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 [System.Serializable]
 public class opC_TM2_SetLevelIndex : MonoBehaviour{		
 	//! Should we log this Component
@@ -51,6 +50,4 @@ public class opC_TM2_SetLevelIndex : MonoBehaviour{
 		// GoToLevelIndex to switch levels later.
 		opC_TM2_Global.opC_TM2_TileMapHandlerScript.LevelIndex = TheLevelIndex;
 	}
-	public virtual void  Main (){		
-	}	
 }

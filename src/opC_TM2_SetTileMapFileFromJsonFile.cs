@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 [System.Serializable]
 public class opC_TM2_SetTileMapFileFromJsonFile : MonoBehaviour{		
 	//! Should we log this Component
@@ -51,6 +50,4 @@ public class opC_TM2_SetTileMapFileFromJsonFile : MonoBehaviour{
 		// CLASS_TM2_file by matching field names. This does not redraw.
 		opC_TM2_Global.opC_TM2_TileMapHandlerScript.TileMapFile = JsonUtility.FromJson<CLASS_TM2_file>(TileMapJson.text);
 	}
-	public virtual void  Main (){		
-	}	
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 [System.Serializable]
 public class opC_TM2_SetTileSetMaterials : MonoBehaviour{		
 	//! Should we log this Component
@@ -52,6 +51,4 @@ public class opC_TM2_SetTileSetMaterials : MonoBehaviour{
 		// tile set index.
 		opC_TM2_Global.opC_TM2_TileMapHandlerScript.TileSetDefaultMaterialArray = TileSetDefaultMaterialArray;
 	}
-	public virtual void  Main (){		
-	}	
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 [System.Serializable]
 public class opC_TM2_SetTileSetPrefabs : MonoBehaviour{		
 	//! Should we log this Component
@@ -51,6 +50,4 @@ public class opC_TM2_SetTileSetPrefabs : MonoBehaviour{
 		// identifier. Takes effect on the next draw.
 		opC_TM2_Global.opC_TM2_TileMapHandlerScript.TileSetPrefabs = TileSetPrefabs;
 	}
-	public virtual void  Main (){		
-	}	
 }

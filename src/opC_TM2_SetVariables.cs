@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 [System.Serializable]
 public class opC_TM2_SetVariables : MonoBehaviour{		
 	//! Should we log this Component
@@ -52,6 +51,4 @@ public class opC_TM2_SetVariables : MonoBehaviour{
 		// are already drawn keep their old size until the next draw.
 		opC_TM2_Global.opC_TM2_TileMapHandlerScript.PixelsPerUnit = PixelsPerUnit;
 	}
-	public virtual void  Main (){		
-	}	
 }

@@ -1,7 +1,5 @@
 using UnityEngine;
-using System;
 using System.Collections;
-using System.Collections.Generic;
 [System.Serializable]
 public class opC_TM2_TileMapHandeler : MonoBehaviour{		
 	//! Should we log this Component
@@ -254,6 +252,4 @@ public class opC_TM2_TileMapHandeler : MonoBehaviour{
 			}
 		}
 	}
-	public virtual void  Main (){		
-	}	
 }

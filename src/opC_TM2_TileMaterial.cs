@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 [System.Serializable]
 public class opC_TM2_TileMaterial : MonoBehaviour{		
 	//! Set the material for this tile
@@ -56,6 +55,4 @@ public class opC_TM2_TileMaterial : MonoBehaviour{
 			transform.localScale = new Vector3(TheScale.x * TheVector.x,TheScale.y * TheVector.y,1)  ;
 		}
 	}
-	public virtual void  Main (){		
-	}	
 }

@@ -1,12 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript;
-using UnityScript.Lang;
-using Boo;
-using Boo.Lang.Runtime;
-using Boo.Lang;
-using UnityEngine.Events;
-using UnityEngine.Purchasing;
 using UnityEngine.SceneManagement;
 
 
@@ -50,10 +43,6 @@ public class GlobalVariables : MonoBehaviour
 	public static MovingSceneryHandler MovingSceneryHandlerScript;
 	[NonSerialized()]
 	public static OpInAppPurchaseHandler OpInAppPurchaseHandler;
-	
-	public virtual void Main() {
-		return;
-	}
 }
 
 
@@ -68,10 +57,6 @@ public class Statehandler : MonoBehaviour
 	
 	public virtual void Awake() {
 		GlobalVariables.StateHandlerScript = this;
-		return;
-	}
-	
-	public virtual void Main() {
 		return;
 	}
 }
@@ -97,10 +82,6 @@ public class GoToSceneOnStart : MonoBehaviour
 		else {
 			SceneManager.LoadScene(this.SceneName);
 		}
-		return;
-	}
-	
-	public virtual void Main() {
 		return;
 	}
 }
@@ -140,7 +121,7 @@ public class opC_H_SinusLocalScale : MonoBehaviour
 	
 	public virtual void Log(object TheMessage) {
 		if (this.DoLog) {
-			Debug.Log(RuntimeServices.op_Addition("opC_H_SinusLocalScale : ", TheMessage));
+			Debug.Log("opC_H_SinusLocalScale : " + TheMessage);
 		}
 		return;
 	}
@@ -205,10 +186,6 @@ public class opC_H_SinusLocalScale : MonoBehaviour
 	
 	public virtual void Update() {
 		this.DrawLocalScale();
-		return;
-	}
-	
-	public virtual void Main() {
 		return;
 	}
 }

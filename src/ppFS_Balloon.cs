@@ -114,9 +114,4 @@ public class Balloon : MonoBehaviour
 	}
 	
 	////////////////////////////////////////////
-	
-	public virtual void Main()
-	{
-		
-	}
 }

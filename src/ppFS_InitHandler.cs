@@ -43,4 +43,4 @@ public class ppFS_InitHandler : MonoBehaviour {
 		if (DoDestroyGameObject) Destroy(gameObject);
 	}
 
-} // Main
+}

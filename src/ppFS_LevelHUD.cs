@@ -53,4 +53,4 @@ public class ppFS_LevelHUD : MonoBehaviour {
 		}
 	}
 
-} // Main
+}

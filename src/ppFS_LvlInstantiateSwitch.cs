@@ -60,4 +60,4 @@ public class ppFS_LvlInstantiateSwitch : MonoBehaviour {
 		if (DoDestroyGameObject) Destroy(gameObject);
 	}
 
-} // Main
+}

@@ -119,6 +119,4 @@ public class ppFS_Payment_ParentalGate : MonoBehaviour
 	}
 
 	////////////////////////////////////	
-
-	public virtual void Main(){}
 }

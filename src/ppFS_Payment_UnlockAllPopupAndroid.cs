@@ -36,6 +36,4 @@ public virtual void Start()
 		TheTorderenUiHandler.Draw();
 	}
 	////////////////////////////////////	
-
-	public virtual void Main(){}
 }

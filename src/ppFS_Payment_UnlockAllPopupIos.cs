@@ -39,6 +39,4 @@ public virtual void Start()
 		TheTorderenUiHandler.Draw();
 	}
 	////////////////////////////////////	
-
-	public virtual void Main(){}
 }

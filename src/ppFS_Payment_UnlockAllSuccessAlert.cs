@@ -37,6 +37,4 @@ public virtual void Awake()
 		TheTorderenUiHandler.Draw();
 	}
 	////////////////////////////////////	
-
-	public virtual void Main(){}
 }

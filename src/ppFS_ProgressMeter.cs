@@ -100,6 +100,4 @@ public class ppFS_ProgressMeter : MonoBehaviour
 	}
 
 	////////////////////////////////////////////////////
-
-	public virtual void Main () {}
 }

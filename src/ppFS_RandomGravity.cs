@@ -128,9 +128,4 @@ public class RandomGravity : MonoBehaviour
 	}
 
     ////////////////////////////////////////////
-
-	public virtual void Main()
-	{
-		
-	}
 }

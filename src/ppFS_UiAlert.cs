@@ -39,6 +39,4 @@ public class ppFS_UiAlert : MonoBehaviour
 		TheTorderenUiHandler.Draw();
 	}
 	////////////////////////////////////	
-
-	public virtual void Main(){}
 }

@@ -43,6 +43,4 @@ public class ppFS_UiControlsBottom : MonoBehaviour
 		TheTorderenUiHandler.Draw();
 	}
 	////////////////////////////////////	
-
-	public virtual void Main(){}
 }

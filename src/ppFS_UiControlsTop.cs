@@ -32,9 +32,4 @@ public class ppFS_UiControlsTop : MonoBehaviour
 		TheTorderenUiHandler.Draw();
 	}
 
-	public virtual void Main ()
-	{
-		
-	}
-
 }

@@ -344,6 +344,4 @@ public class ppP_PuzzlePiece : MonoBehaviour {
 	}
 
 	//contains functionality if script is triggered by a scene
-	public virtual void Main() {
-	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the UnityScript and Boo runtime helpers that the decompiled scripts call; not those runtimes.
+// Stand-in for the UnityScript and Boo runtime helpers that the scripts call; not those runtimes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -30,7 +30,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static string op_Addition(string lhs, object rhs) { return lhs + rhs; }
 		public static int UnboxInt32(object value) { return Convert.ToInt32(value); }
 	}
 }
