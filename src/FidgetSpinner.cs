@@ -77,22 +77,22 @@ public class FidgetSpinner : MonoBehaviour {
 		// A non-empty name must match an active scene object. An empty name leaves that border at
 		// zero size.
 		if (UiTopName.Length > 0 ) {
-			GameObject TheGameObject = GameObject.Find(UiTopName) as GameObject;
+			GameObject TheGameObject = GameObject.Find(UiTopName);
 			RectTransform TheUiRectComponent = TheGameObject.GetComponent(typeof(RectTransform)) as RectTransform;
 			TopRect = TheUiRectComponent.rect;
 		}	
 		if (UiBottomName.Length > 0 ) {
-			GameObject TheGameObject = GameObject.Find(UiBottomName) as GameObject;
+			GameObject TheGameObject = GameObject.Find(UiBottomName);
 			RectTransform TheUiRectComponent = TheGameObject.GetComponent(typeof(RectTransform)) as RectTransform;
 			BottomRect = TheUiRectComponent.rect;
 		}
 		if (UiLeftName.Length > 0 ) {
-			GameObject TheGameObject = GameObject.Find(UiLeftName) as GameObject;
+			GameObject TheGameObject = GameObject.Find(UiLeftName);
 			RectTransform TheUiRectComponent = TheGameObject.GetComponent(typeof(RectTransform)) as RectTransform;
 			LeftRect = TheUiRectComponent.rect;
 		}		
 		if (UiRightName.Length > 0 ) {
-			GameObject TheGameObject = GameObject.Find(UiRightName) as GameObject;
+			GameObject TheGameObject = GameObject.Find(UiRightName);
 			RectTransform TheUiRectComponent = TheGameObject.GetComponent(typeof(RectTransform)) as RectTransform;
 			RightRect = TheUiRectComponent.rect;
 		}
@@ -220,10 +220,10 @@ public class FidgetSpinner : MonoBehaviour {
 	/// not snap the spinner to the finger.
 	/// </summary>
 	public void SetOffset () {
-		Vector3 ScreenPoint = ScreenPositionOnZeroZ(new Vector3(DraggingTouch.position.x,DraggingTouch.position.y,0));
-		Vector2 V1 = new Vector2(DraggableGameObject.transform.position.x,DraggableGameObject.transform.position.y);;
-		Vector2 V2 = new Vector2(ScreenPoint.x,ScreenPoint.y);
-		float Rotz = AngleBetweenPositions(V1,V2);
+		Vector3 TouchPointOnPlane = ScreenPositionOnZeroZ(new Vector3(DraggingTouch.position.x,DraggingTouch.position.y,0));
+		Vector2 SpinnerCenter = new Vector2(DraggableGameObject.transform.position.x,DraggableGameObject.transform.position.y);;
+		Vector2 TouchPoint = new Vector2(TouchPointOnPlane.x,TouchPointOnPlane.y);
+		float Rotz = AngleBetweenPositions(SpinnerCenter,TouchPoint);
 		OldRotationZ = Rotz;
 		OffsetRotationZ = Rotz - DraggableGameObject.transform.localEulerAngles.z;
 	}
@@ -252,12 +252,12 @@ public class FidgetSpinner : MonoBehaviour {
 	}
 
 	public void SpinMe () {
-		Vector3 ScreenPoint = ScreenPositionOnZeroZ(new Vector3(DraggingTouch.position.x,DraggingTouch.position.y,0));
+		Vector3 TouchPointOnPlane = ScreenPositionOnZeroZ(new Vector3(DraggingTouch.position.x,DraggingTouch.position.y,0));
 
 
-		Vector2 V1 = new Vector2(DraggableGameObject.transform.position.x,DraggableGameObject.transform.position.y);;
-		Vector2 V2 = new Vector2(ScreenPoint.x,ScreenPoint.y);
-		float Rotz = AngleBetweenPositions(V1,V2);
+		Vector2 SpinnerCenter = new Vector2(DraggableGameObject.transform.position.x,DraggableGameObject.transform.position.y);;
+		Vector2 TouchPoint = new Vector2(TouchPointOnPlane.x,TouchPointOnPlane.y);
+		float Rotz = AngleBetweenPositions(SpinnerCenter,TouchPoint);
 
 		// Angular velocity in degrees per second. For example, 6 degrees in 0.02 s gives 300.
 		// The turn since the last frame is taken within -180..180, so crossing the angle's seam at

@@ -21,20 +21,20 @@ public class Hand : MonoBehaviour
 		// Starting Rotation at MaxAngle makes the first angle PingPong(30, 60) - 30 = 0, so the
 		// swing begins centred.
 		Rotation = MaxAngle;
-		Vector3 TheVector3 = Vector3.zero;
-		Quaternion TheQuaternion = Quaternion.identity;
-		GameObject TheClone001 = Instantiate<GameObject>(GameObjectToInstantiate, TheVector3, TheQuaternion ) as GameObject;
+		Vector3 ThePosition = Vector3.zero;
+		Quaternion TheRotation = Quaternion.identity;
+		GameObject TheDaddyClone = Instantiate<GameObject>(GameObjectToInstantiate, ThePosition, TheRotation );
 		// Passing false for worldPositionStays keeps the clone's zero position and identity
 		// rotation as local values under each parent.
-		TheClone001.transform.SetParent (DaddyParent.transform, false);
-		GameObject TheClone002 = Instantiate<GameObject>(GameObjectToInstantiate, TheVector3, TheQuaternion ) as GameObject;
-		TheClone002.transform.SetParent (MommyParent.transform, false);
-		GameObject TheClone003 = Instantiate<GameObject>(GameObjectToInstantiate, TheVector3, TheQuaternion ) as GameObject;
-		TheClone003.transform.SetParent (BrotherParent.transform, false);
-		GameObject TheClone004 = Instantiate<GameObject>(GameObjectToInstantiate, TheVector3, TheQuaternion ) as GameObject;
-		TheClone004.transform.SetParent (SisterParent.transform, false);
-		GameObject TheClone005 = Instantiate<GameObject>(GameObjectToInstantiate, TheVector3, TheQuaternion ) as GameObject;
-		TheClone005.transform.SetParent (BabyParent.transform, false);
+		TheDaddyClone.transform.SetParent (DaddyParent.transform, false);
+		GameObject TheMommyClone = Instantiate<GameObject>(GameObjectToInstantiate, ThePosition, TheRotation );
+		TheMommyClone.transform.SetParent (MommyParent.transform, false);
+		GameObject TheBrotherClone = Instantiate<GameObject>(GameObjectToInstantiate, ThePosition, TheRotation );
+		TheBrotherClone.transform.SetParent (BrotherParent.transform, false);
+		GameObject TheSisterClone = Instantiate<GameObject>(GameObjectToInstantiate, ThePosition, TheRotation );
+		TheSisterClone.transform.SetParent (SisterParent.transform, false);
+		GameObject TheBabyClone = Instantiate<GameObject>(GameObjectToInstantiate, ThePosition, TheRotation );
+		TheBabyClone.transform.SetParent (BabyParent.transform, false);
 	}
 
 	////////////////////////////////////////////

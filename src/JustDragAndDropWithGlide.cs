@@ -64,22 +64,22 @@ public class JustDragAndDropWithGlide : MonoBehaviour {
 		Rect LeftRect = new Rect();
 		Rect RightRect = new Rect();
 		if (UiTopName.Length > 0 ) {
-			GameObject TheGameObject = GameObject.Find(UiTopName) as GameObject;
+			GameObject TheGameObject = GameObject.Find(UiTopName);
 			RectTransform TheUiRectComponent = TheGameObject.GetComponent(typeof(RectTransform)) as RectTransform;
 			TopRect = TheUiRectComponent.rect;
 		}	
 		if (UiBottomName.Length > 0 ) {
-			GameObject TheGameObject = GameObject.Find(UiBottomName) as GameObject;
+			GameObject TheGameObject = GameObject.Find(UiBottomName);
 			RectTransform TheUiRectComponent = TheGameObject.GetComponent(typeof(RectTransform)) as RectTransform;
 			BottomRect = TheUiRectComponent.rect;
 		}
 		if (UiLeftName.Length > 0 ) {
-			GameObject TheGameObject = GameObject.Find(UiLeftName) as GameObject;
+			GameObject TheGameObject = GameObject.Find(UiLeftName);
 			RectTransform TheUiRectComponent = TheGameObject.GetComponent(typeof(RectTransform)) as RectTransform;
 			LeftRect = TheUiRectComponent.rect;
 		}		
 		if (UiRightName.Length > 0 ) {
-			GameObject TheGameObject = GameObject.Find(UiRightName) as GameObject;
+			GameObject TheGameObject = GameObject.Find(UiRightName);
 			RectTransform TheUiRectComponent = TheGameObject.GetComponent(typeof(RectTransform)) as RectTransform;
 			RightRect = TheUiRectComponent.rect;
 		}

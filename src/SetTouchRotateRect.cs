@@ -29,33 +29,31 @@ public class SetTouchRotateRect : MonoBehaviour
 
         // If a container is not found, its rect stays empty, so its height counts as zero.
         Rect TopRect = new Rect();
-        Rect TopContainer = TopRect;
-        GameObject TopContainerGameObject = GameObject.Find(TopContainerName) as GameObject;
+        GameObject TopContainerGameObject = GameObject.Find(TopContainerName);
 
         if (TopContainerGameObject != null)
         {
             RectTransform TheRectTransform = (RectTransform) TopContainerGameObject.GetComponent(typeof(RectTransform));
 
-            TopContainer = TheRectTransform.rect;
+            TopRect = TheRectTransform.rect;
         }
 
 
         Rect BottomRect = new Rect();
-        Rect BottomContainer = BottomRect;
-        GameObject BottomContainerGameObject = GameObject.Find(BottomContainerName) as GameObject;
+        GameObject BottomContainerGameObject = GameObject.Find(BottomContainerName);
 
         if (BottomContainerGameObject != null)
         {
             RectTransform TheRectTransform = (RectTransform) BottomContainerGameObject.GetComponent(typeof(RectTransform));
 
-            BottomContainer = TheRectTransform.rect;
+            BottomRect = TheRectTransform.rect;
         }
 
 
         if(TheTouchRotateScript != null){
 
             // Screen 1024 high, top 100, bottom 150: the area starts at y 100 and is 774 high.
-            TheTouchRotateScript.TheTouchArea = new Rect(0, TopContainer.height, Screen.width, Screen.height - TopContainer.height - BottomContainer.height);
+            TheTouchRotateScript.TheTouchArea = new Rect(0, TopRect.height, Screen.width, Screen.height - TopRect.height - BottomRect.height);
         }
     }
 }

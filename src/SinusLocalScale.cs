@@ -32,7 +32,7 @@ public class SinusLocalScale : MonoBehaviour
         if(!TheImageRectTransform)
         {
             Debug.Log("SinusLocal");
-            TheImageRectTransform = (RectTransform) GetComponent(typeof(RectTransform)) as RectTransform;
+            TheImageRectTransform = (RectTransform) GetComponent(typeof(RectTransform));
             StartScale = TheImageRectTransform.localScale;
         }
     }

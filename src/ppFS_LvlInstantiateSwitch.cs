@@ -52,9 +52,9 @@ public class ppFS_LvlInstantiateSwitch : MonoBehaviour {
 		if (LvlLimit > Lvl ) InstantiateGameObjects = InstantiateIfBelow;
 		else InstantiateGameObjects = InstantiateIfEqualAndOver;
 		
-		GameObject TempGameObject = null;
+		GameObject TheClone = null;
 		for (int i=0;i < InstantiateGameObjects.Length; i++) {
-			TempGameObject = Instantiate(InstantiateGameObjects[i] ,Vector3.zero, Quaternion.identity) as GameObject;
+			TheClone = Instantiate(InstantiateGameObjects[i] ,Vector3.zero, Quaternion.identity);
 		}
 		
 		if (DoDestroyGameObject) Destroy(gameObject);
