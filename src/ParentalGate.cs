@@ -40,10 +40,10 @@ public class ParentalGate : MonoBehaviour
             // The int overload of Range excludes the upper bound, so i + 1 lets an element stay
             // where it is.
             int j = UnityEngine.Random.Range(0, i + 1);
-            object mpTemporary = TheBuiltInArray[i];
+            object TheElement = TheBuiltInArray[i];
 
             TheBuiltInArray[i] = TheBuiltInArray[j];
-            TheBuiltInArray[j] = mpTemporary;
+            TheBuiltInArray[j] = TheElement;
         }
         return TheBuiltInArray;
     }
@@ -80,9 +80,9 @@ public class ParentalGate : MonoBehaviour
 
         // The int Range(0, 2) gives only 0 or 1, one value per question, so exactly one branch
         // runs.
-        int Random = UnityEngine.Random.Range(0, 2);
+        int TheQuestionIndex = UnityEngine.Random.Range(0, 2);
 
-        if (Random == 0)
+        if (TheQuestionIndex == 0)
         {
             TheUiHandler.Text("Paragraph", "5 x 5?");
 
@@ -129,7 +129,7 @@ public class ParentalGate : MonoBehaviour
         }
         else
         {
-            if (Random == 1)
+            if (TheQuestionIndex == 1)
             {
                 TheUiHandler.Text("Paragraph", "2 x 5?");
                 TheParentalGateAnswers = new CLASS_ppP_ParentalGateAnswer[5];
