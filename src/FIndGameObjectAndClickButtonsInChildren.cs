@@ -78,13 +78,13 @@ public class FIndGameObjectAndClickButtonsInChildren : MonoBehaviour
         // FindGameObjectsNamed must be assigned. A name that matches no active object is skipped.
         for(int i = 0; i < FindGameObjectsNamed.Length; i++){
 
-            GameObject Gameobject =  GameObject.Find(FindGameObjectsNamed[i]) as GameObject;
+            GameObject TheGameObject =  GameObject.Find(FindGameObjectsNamed[i]);
 
-            if(Gameobject){
+            if(TheGameObject){
                 UiButtonInstantiateOnClick[] UiButtonInstantiateOnClickScripts = null;
                 // The search includes the found object itself and, by default, only active
                 // children.
-                UiButtonInstantiateOnClickScripts = Gameobject.GetComponentsInChildren<UiButtonInstantiateOnClick>();
+                UiButtonInstantiateOnClickScripts = TheGameObject.GetComponentsInChildren<UiButtonInstantiateOnClick>();
 
                 foreach(UiButtonInstantiateOnClick Script in UiButtonInstantiateOnClickScripts){
                     Script.ButtonClick();

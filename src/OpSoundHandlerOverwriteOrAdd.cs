@@ -13,15 +13,15 @@ public class OpSoundHandlerOverwriteOrAdd : MonoBehaviour {
 		bool[] SoundAdded = new bool[Sounds.Length];
 		
 		// Requires the OpSoundHandler to have woken first.
-		OpSoundHandler TheScript = OpSoundGlobalVariables.SoundHandlerScript;
+		OpSoundHandler TheSoundHandler = OpSoundGlobalVariables.SoundHandlerScript;
 		
 		//overwrite existing
-		for(i = 0; i < TheScript.Sounds.Length; i++) {
+		for(i = 0; i < TheSoundHandler.Sounds.Length; i++) {
 			for(j = 0; j < Sounds.Length; j++) {
 				// Matches by name: a replaced sound keeps its slot, and with duplicate names here
 				// the later entry wins.
-				if(TheScript.Sounds[i].TheName == Sounds[j].TheName) {
-					TheScript.Sounds[i] = Sounds[j];
+				if(TheSoundHandler.Sounds[i].TheName == Sounds[j].TheName) {
+					TheSoundHandler.Sounds[i] = Sounds[j];
 					SoundAdded[j] = true;
 				}
 			}
@@ -37,17 +37,17 @@ public class OpSoundHandlerOverwriteOrAdd : MonoBehaviour {
 		}
 		
 		//create new Array
-		Sound[] NewSounds = new Sound[TheScript.Sounds.Length + NotAddedIndexes.Count];
+		Sound[] NewSounds = new Sound[TheSoundHandler.Sounds.Length + NotAddedIndexes.Count];
 		
-		for(i = 0; i < TheScript.Sounds.Length; i++) {
-			NewSounds[i] = TheScript.Sounds[i];
+		for(i = 0; i < TheSoundHandler.Sounds.Length; i++) {
+			NewSounds[i] = TheSoundHandler.Sounds[i];
 		}
 		
 		for(i = 0; i < NotAddedIndexes.Count; i++) {
-			NewSounds[TheScript.Sounds.Length + i] = Sounds[NotAddedIndexes[i]];
+			NewSounds[TheSoundHandler.Sounds.Length + i] = Sounds[NotAddedIndexes[i]];
 		}
 	
 		//save
-		TheScript.Sounds = NewSounds;
+		TheSoundHandler.Sounds = NewSounds;
 	}
 }

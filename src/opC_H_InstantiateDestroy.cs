@@ -131,25 +131,25 @@ using System;
 	public void InstantiateGameObject(int i) {
 		if (GameObjectsToInstantiate[i]) // only if set
 		{
-			Vector3 nPos = (!IAtPositionZero) ? GameObjectsToInstantiate[i].transform.position : Vector3.zero;
-			Quaternion nRot = (!IAtQuaternionIdentity) ? GameObjectsToInstantiate[i].transform.rotation : Quaternion.identity;
+			Vector3 ThePosition = (!IAtPositionZero) ? GameObjectsToInstantiate[i].transform.position : Vector3.zero;
+			Quaternion TheRotation = (!IAtQuaternionIdentity) ? GameObjectsToInstantiate[i].transform.rotation : Quaternion.identity;
 
 
 
 			if (AddMyPosition) {
 				// Example: prefab at (1,0,0) with IAtPositionZero off, this object at (5,0,0),
 				// gives (6,0,0).
-				nPos = nPos + transform.position;
+				ThePosition = ThePosition + transform.position;
 			}
 
 			if (AddMyRotation) {
 				// This object's rotation is applied on top, e.g. 30° about y and 45° about y gives
 				// 75° about y.
-				nRot = transform.rotation * nRot;
+				TheRotation = transform.rotation * TheRotation;
 			}
 
 
-			GameObject TheInstantiate = Instantiate (GameObjectsToInstantiate [i], nPos, nRot);		
+			GameObject TheInstantiate = Instantiate (GameObjectsToInstantiate [i], ThePosition, TheRotation);		
 
 
 		}

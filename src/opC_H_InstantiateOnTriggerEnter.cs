@@ -60,10 +60,10 @@ using System;
 
 
 		// set collider to trigger
-		var c = GetComponent<Collider>(); 
+		var TheCollider = GetComponent<Collider>(); 
 		// OnTriggerEnter only fires for trigger colliders. Without a Collider nothing is changed
 		// here.
-		if (c) { c.isTrigger = true; }
+		if (TheCollider) { TheCollider.isTrigger = true; }
 
 
 		if (ExecuteOnInit) { Execute(); }
@@ -113,12 +113,12 @@ using System;
 			{
 				// The prefab position is an offset that is not rotated. Example: this at (0,2,0),
 				// prefab at (1,0,0), gives (1,2,0).
-				Vector3 nPos = transform.position + GameObjectsToInstantiate[i].transform.position;
-				Quaternion nRot = ((!IAtQuaternionIdentity) ? transform.localRotation : Quaternion.identity) * GameObjectsToInstantiate[i].transform.localRotation;
+				Vector3 ThePosition = transform.position + GameObjectsToInstantiate[i].transform.position;
+				Quaternion TheRotation = ((!IAtQuaternionIdentity) ? transform.localRotation : Quaternion.identity) * GameObjectsToInstantiate[i].transform.localRotation;
 
 
 
-				GameObject TheInstantiate = Instantiate (GameObjectsToInstantiate [i], nPos, nRot);		
+				GameObject TheInstantiate = Instantiate (GameObjectsToInstantiate [i], ThePosition, TheRotation);		
 
 			}
 		}

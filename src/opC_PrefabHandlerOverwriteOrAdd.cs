@@ -39,20 +39,20 @@ public class opC_PrefabHandlerOverwriteOrAdd : MonoBehaviour
 
         // UnityScript Array, a growable list of indices of local entries that matched no existing
         // name.
-        var FloatList = new Array();
+        var TheUnusedIndices = new Array();
 
         for(i = 0; i < WereUsed.Length; i++)
         {
-            if(WereUsed[i] == false) FloatList.push(i);
+            if(WereUsed[i] == false) TheUnusedIndices.push(i);
         }
 
         // For example, 5 existing entries plus 3 local ones, 1 of them matched, gives 7. Unmatched
         // entries are appended in their original order.
-        var TheNewPrefabs = new opC_Prefab[TheIterativeLength + FloatList.length];
+        var TheNewPrefabs = new opC_Prefab[TheIterativeLength + TheUnusedIndices.length];
 
         for (i = 0; i < TheIterativeLength; i++)TheNewPrefabs[i] = TheFirstLevelPrefabHandler.Prefabs[i];
 
-        for (i = 0; i < FloatList.length; i++) TheNewPrefabs[TheIterativeLength + i] = Prefabs[(int)FloatList[i]];
+        for (i = 0; i < TheUnusedIndices.length; i++) TheNewPrefabs[TheIterativeLength + i] = Prefabs[(int)TheUnusedIndices[i]];
 
         TheFirstLevelPrefabHandler.Prefabs = TheNewPrefabs;
     }

@@ -138,7 +138,7 @@ public class opC_PrefabInstantiate : MonoBehaviour
 				var ThePosition = (IAtPositionZero == false) ? GameObjectsToInstantiate [i].transform.position : Vector3.zero;
 				var TheRotation = (IAtQuaternionIdentity == false) ? GameObjectsToInstantiate [i].transform.rotation : Quaternion.identity;
 
-				var TheInstance = (GameObject)Instantiate (GameObjectsToInstantiate [i], ThePosition, TheRotation);
+				var TheInstance = Instantiate (GameObjectsToInstantiate [i], ThePosition, TheRotation);
 
                 if (ParentToThis == true)
                 {
@@ -161,7 +161,7 @@ public class opC_PrefabInstantiate : MonoBehaviour
 			var ThePosition = (IAtPositionZero == false) ? GameObjectsToInstantiate [TheRandomNumber].transform.position : Vector3.zero;
 			var TheRotation = (IAtQuaternionIdentity == false) ? GameObjectsToInstantiate [TheRandomNumber].transform.rotation : Quaternion.identity;
 
-			var TheInstance = (GameObject)Instantiate (GameObjectsToInstantiate [TheRandomNumber], ThePosition, TheRotation);
+			var TheInstance = Instantiate (GameObjectsToInstantiate [TheRandomNumber], ThePosition, TheRotation);
 
             if (ParentToThis == true) TheInstance.transform.SetParent(this.transform, WorldPositionStays);
             }
