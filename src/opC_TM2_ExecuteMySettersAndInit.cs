@@ -55,31 +55,31 @@ public class opC_TM2_ExecuteMySettersAndInit : MonoBehaviour{
 		Log("Execute");
 		
 		opC_TM2_SetTileMapFileFromJsonFile SetTileMapFileFromJsonFileComponent = null ;
-		SetTileMapFileFromJsonFileComponent = (GetComponent("opC_TM2_SetTileMapFileFromJsonFile") as Component)as opC_TM2_SetTileMapFileFromJsonFile;			
+		SetTileMapFileFromJsonFileComponent = GetComponent("opC_TM2_SetTileMapFileFromJsonFile")as opC_TM2_SetTileMapFileFromJsonFile;			
 		if( SetTileMapFileFromJsonFileComponent ) {
 			SetTileMapFileFromJsonFileComponent.Init();
 		}			
 		
 		opC_TM2_SetVariables SetVariablesComponent = null ;
-		SetVariablesComponent = (GetComponent("opC_TM2_SetVariables") as Component)as opC_TM2_SetVariables;			
+		SetVariablesComponent = GetComponent("opC_TM2_SetVariables")as opC_TM2_SetVariables;			
 		if( SetVariablesComponent ) {
 			SetVariablesComponent.Init();
 		}
 		
 		opC_TM2_SetLevelIndex SetLevelIndexComponent = null ;
-		SetLevelIndexComponent = (GetComponent("opC_TM2_SetLevelIndex") as Component)as opC_TM2_SetLevelIndex;			
+		SetLevelIndexComponent = GetComponent("opC_TM2_SetLevelIndex")as opC_TM2_SetLevelIndex;			
 		if( SetLevelIndexComponent ) {
 			SetLevelIndexComponent.Init();
 		}
 		
 		opC_TM2_SetTileSetMaterials SetTileSetMaterialsComponent = null ;
-		SetTileSetMaterialsComponent = (GetComponent("opC_TM2_SetTileSetMaterials") as Component)as opC_TM2_SetTileSetMaterials;			
+		SetTileSetMaterialsComponent = GetComponent("opC_TM2_SetTileSetMaterials")as opC_TM2_SetTileSetMaterials;			
 		if( SetTileSetMaterialsComponent ) {
 			SetTileSetMaterialsComponent.Init();
 		}
 		
 		opC_TM2_SetTileSetPrefabs SetTileSetPrefabsComponent = null ;
-		SetTileSetPrefabsComponent = (GetComponent("opC_TM2_SetTileSetPrefabs") as Component)as opC_TM2_SetTileSetPrefabs;			
+		SetTileSetPrefabsComponent = GetComponent("opC_TM2_SetTileSetPrefabs")as opC_TM2_SetTileSetPrefabs;			
 		if( SetTileSetPrefabsComponent ) {
 			SetTileSetPrefabsComponent.Init();
 		}	

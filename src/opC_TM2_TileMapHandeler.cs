@@ -153,21 +153,21 @@ public class opC_TM2_TileMapHandeler : MonoBehaviour{
 		GameObject TheNewTileInstance ;
 		CLASS_TM2_tileSet ThisTileSet ;	
 		
-		LevelRootGameObject = UnityEngine.Object.Instantiate(LevelRootPrefab,Vector3.zero,Quaternion.identity)as GameObject;
+		LevelRootGameObject = UnityEngine.Object.Instantiate(LevelRootPrefab,Vector3.zero,Quaternion.identity);
 		LevelRootGameObject.transform.SetParent(LevelParentGameObject.transform,false);
 		
 		//! Create the tile map layer gameobjects
 		int NumberOfTileMapLayers = TileMapFile.arrayOfLevels[LevelIndex].arrayOfLayers.Length; 
 		TileMapLayerRootGameObjects = new GameObject[NumberOfTileMapLayers];
 		for (i = 0;i < NumberOfTileMapLayers;i++) {
-			TileMapLayerRootGameObjects[i] = UnityEngine.Object.Instantiate(TileMapLayerRootPrefab,Vector3.zero,Quaternion.identity)as GameObject;
+			TileMapLayerRootGameObjects[i] = UnityEngine.Object.Instantiate(TileMapLayerRootPrefab,Vector3.zero,Quaternion.identity);
 			TileMapLayerRootGameObjects[i].transform.SetParent(LevelRootGameObject.transform,false);
 			
 			//! Set the parallax gameobject
 			opC_TM2_ParallaxLayer ParallaxComponent = null;
 			// Parallax speed is copied from the JSON only when the layer prefab carries the
 			// component.
-			ParallaxComponent = (TileMapLayerRootGameObjects[i].GetComponent("opC_TM2_ParallaxLayer") as Component)as opC_TM2_ParallaxLayer;
+			ParallaxComponent = TileMapLayerRootGameObjects[i].GetComponent("opC_TM2_ParallaxLayer")as opC_TM2_ParallaxLayer;
 			if( ParallaxComponent ) {
 				ParallaxComponent.ParallaxSpeed = new Vector2(TileMapFile.arrayOfLevels[LevelIndex].arrayOfLayers[i].parallaxSpeed.FLOAT_x,TileMapFile.arrayOfLevels[LevelIndex].arrayOfLayers[i].parallaxSpeed.FLOAT_y);
 			}
@@ -237,11 +237,11 @@ public class opC_TM2_TileMapHandeler : MonoBehaviour{
 				if( DrawTile ) {
 					// The prefab's own position acts as an offset. SetParent with false makes the
 					// result local to the layer root.
-					TheNewTileInstance = UnityEngine.Object.Instantiate(CurrentTilePrefab,NewPosition + CurrentTilePrefab.transform.position,Quaternion.identity)as GameObject;
+					TheNewTileInstance = UnityEngine.Object.Instantiate(CurrentTilePrefab,NewPosition + CurrentTilePrefab.transform.position,Quaternion.identity);
 					TheNewTileInstance.transform.SetParent(TileMapLayerRootGameObjects[i].transform,false);						
 					
 					opC_TM2_TileMaterial TileMaterialComponent = null;			
-					TileMaterialComponent = (TheNewTileInstance.GetComponent("opC_TM2_TileMaterial") as Component)as opC_TM2_TileMaterial;		
+					TileMaterialComponent = TheNewTileInstance.GetComponent("opC_TM2_TileMaterial")as opC_TM2_TileMaterial;		
 					if( TileMaterialComponent ) {
 						// The material is picked by global tile set index, so the material array
 						// must follow the order of tileSets in the JSON.
