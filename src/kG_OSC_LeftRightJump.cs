@@ -27,11 +27,11 @@ public class kG_OSC_LeftRightJump : MonoBehaviour
 
 		
 		
-		float TempRetinaPixelsPerPoint = GlobalVariables.ThePlatformResolutionData.RetinaPixelsPerPoint;
+		float RetinaPixelsPerPoint = GlobalVariables.ThePlatformResolutionData.RetinaPixelsPerPoint;
 		// 1242x2208 px at PPP 3 is 414x736 points. The shorter side, 414, is below 480 and is
 		// kept.
-		Vector2 TempScreenPointResolution = GlobalVariables.ThePlatformResolutionData.ScreenPixelResolution/TempRetinaPixelsPerPoint;
-		float MaxPointWidth = Mathf.Min( TempScreenPointResolution.x, TempScreenPointResolution.y );
+		Vector2 ScreenPointResolution = GlobalVariables.ThePlatformResolutionData.ScreenPixelResolution/RetinaPixelsPerPoint;
+		float MaxPointWidth = Mathf.Min( ScreenPointResolution.x, ScreenPointResolution.y );
 		
 		// Set Max Size
 		MaxPointWidth = Mathf.Min( 480, MaxPointWidth );

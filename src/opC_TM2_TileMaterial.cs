@@ -36,7 +36,7 @@ public class opC_TM2_TileMaterial : MonoBehaviour{
 			Vector2 PixelPosition = new Vector2((TileSet.tilePixelSize.INTEGER_width + TileSet.pixelSpaceBetweenTiles.INTEGER_x) * (TileIndex % TilesWide) + TileSet.pixelStartPosition.INTEGER_x,                        (TileSet.tilePixelSize.INTEGER_height + TileSet.pixelSpaceBetweenTiles.INTEGER_y) * (Mathf.Floor(TileIndex / TilesWide)) + TileSet.pixelStartPosition.INTEGER_y);
 			Vector2 TileSize = new Vector2(TileSet.tilePixelSize.INTEGER_width,TileSet.tilePixelSize.INTEGER_height);
 		    
-			Vector2 TheVector = new Vector2(TextureSize.x / PixelsPerUnit,TextureSize.y / PixelsPerUnit);
+			Vector2 TextureSizeInUnits = new Vector2(TextureSize.x / PixelsPerUnit,TextureSize.y / PixelsPerUnit);
 			Vector2 TheOffset = new Vector2(0,0);
 			TheOffset.x = PixelPosition.x / TextureSize.x;
 			// Texture v runs bottom-up while sheet rows run top-down. For a 128 px texture, y 17
@@ -52,7 +52,7 @@ public class opC_TM2_TileMaterial : MonoBehaviour{
 		    
 			// The result equals tile pixels divided by PixelsPerUnit. For example, 16/128 * 128/16
 			// gives 1.
-			transform.localScale = new Vector3(TheScale.x * TheVector.x,TheScale.y * TheVector.y,1)  ;
+			transform.localScale = new Vector3(TheScale.x * TextureSizeInUnits.x,TheScale.y * TextureSizeInUnits.y,1)  ;
 		}
 	}
 }
