@@ -122,13 +122,13 @@ public class opC_OrC_AnimatedTextureSprite : MonoBehaviour
 		void Update () 
 		{
 			
-			float TheTime= Mathf.Floor((Time.time-StartTime)*TimeFactor);
+			float TheElapsedFrames= Mathf.Floor((Time.time-StartTime)*TimeFactor);
 			
-			if(PlayOnceAndDestroy && TheTime>=SpriteFrameRect.Length){
+			if(PlayOnceAndDestroy && TheElapsedFrames>=SpriteFrameRect.Length){
 				Destroy(this.gameObject);
 				
-			}else if(FrameIndex!=TheTime%SpriteFrameRect.Length){
-				FrameIndex=(int)(TheTime%SpriteFrameRect.Length);
+			}else if(FrameIndex!=TheElapsedFrames%SpriteFrameRect.Length){
+				FrameIndex=(int)(TheElapsedFrames%SpriteFrameRect.Length);
 				Execute();
 				
 			}else if(ContinuouslyUpdate){
@@ -147,9 +147,9 @@ public class opC_OrC_AnimatedTextureSprite : MonoBehaviour
 			Vector2 CurrentResolution=GlobalVariables.ThePlatformResolutionData.ScreenPixelResolution;
 			
 			
-			float TheFarScreenHeightInPixels=TheOrtographicCamera.orthographicSize;
-			float TheScreenHalfHeightInPixels=CurrentResolution.y*0.5f/TheFarScreenHeightInPixels;
-			float TheEyeHeightInPixels=TextureImageSize.y/TheScreenHalfHeightInPixels;
+			float TheOrthographicSize=TheOrtographicCamera.orthographicSize;
+			float ThePixelPerUnit=CurrentResolution.y*0.5f/TheOrthographicSize;
+			float TheTextureHeightInUnits=TextureImageSize.y/ThePixelPerUnit;
 			
 			
 			
@@ -159,24 +159,24 @@ public class opC_OrC_AnimatedTextureSprite : MonoBehaviour
 			offset.x= SpriteFrameRect[FrameIndex].x/TextureImageSize.x;
 			offset.y=  (TextureImageSize.y-SpriteFrameRect[FrameIndex].y-SpriteFrameRect[FrameIndex].height)/TextureImageSize.y;
 			
-			Vector2 tmpSize=Vector2.zero;
-			tmpSize.x=SpriteFrameRect[FrameIndex].width/TextureImageSize.x;
-			tmpSize.y=SpriteFrameRect[FrameIndex].height/TextureImageSize.y;
+			Vector2 TheTextureScale=Vector2.zero;
+			TheTextureScale.x=SpriteFrameRect[FrameIndex].width/TextureImageSize.x;
+			TheTextureScale.y=SpriteFrameRect[FrameIndex].height/TextureImageSize.y;
 			
 			
 			
 			Renderer renderer = GetComponent("Renderer") as Renderer;
-			renderer.material.mainTextureScale = tmpSize;
+			renderer.material.mainTextureScale = TheTextureScale;
 			renderer.material.SetTextureOffset ("_MainTex", offset);
 			
-			tmpSize*=GlobalVariables.ThePlatformResolutionData.RetinaPixelsPerPoint /AtRetinaResolution;
+			TheTextureScale*=GlobalVariables.ThePlatformResolutionData.RetinaPixelsPerPoint /AtRetinaResolution;
 			
-			Vector3 vector=new Vector3(tmpSize.x*TextureImageSize.x/TextureImageSize.y, tmpSize.y, 1f)*TheEyeHeightInPixels;
+			Vector3 TheDesignedScale=new Vector3(TheTextureScale.x*TextureImageSize.x/TextureImageSize.y, TheTextureScale.y, 1f)*TheTextureHeightInUnits;
 			
 			
 			Transform oldParent = transform.parent;
 			transform.parent = null;
-			transform.localScale = vector;
+			transform.localScale = TheDesignedScale;
 			transform.SetParent (oldParent, true);
 
 		}

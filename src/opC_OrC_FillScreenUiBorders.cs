@@ -86,49 +86,49 @@ public class opC_OrC_FillScreenUiBorders : MonoBehaviour
         // GameObject that carries a RectTransform.
         if (UiTopName.Length != 0)
         {
-            var tempGameObject = GameObject.Find(UiTopName) as GameObject;
-            var tempRectTrans = tempGameObject.GetComponent(typeof(RectTransform)) as RectTransform;
+            var TheBorderGameObject = GameObject.Find(UiTopName);
+            var TheBorderRectTransform = TheBorderGameObject.GetComponent(typeof(RectTransform)) as RectTransform;
             // Only height is used from the top and bottom borders, and only width from the left
             // and right ones.
-            UiTop = tempRectTrans.rect;
+            UiTop = TheBorderRectTransform.rect;
         }
         if (UiBottomName.Length != 0)
         {
-            var tempGameObject = GameObject.Find(UiBottomName)  as GameObject;
-            var tempRectTrans = tempGameObject.GetComponent(typeof(RectTransform)) as RectTransform;
-            UiBottom = tempRectTrans.rect;
+            var TheBorderGameObject = GameObject.Find(UiBottomName);
+            var TheBorderRectTransform = TheBorderGameObject.GetComponent(typeof(RectTransform)) as RectTransform;
+            UiBottom = TheBorderRectTransform.rect;
         }
         if (UiLeftName.Length != 0)
         {
-            var tempGameObject = GameObject.Find(UiLeftName) as GameObject;
-            var tempRectTrans = tempGameObject.GetComponent(typeof(RectTransform)) as RectTransform;
-            UiLeft = tempRectTrans.rect;
+            var TheBorderGameObject = GameObject.Find(UiLeftName);
+            var TheBorderRectTransform = TheBorderGameObject.GetComponent(typeof(RectTransform)) as RectTransform;
+            UiLeft = TheBorderRectTransform.rect;
         }
         if (UiRightName.Length != 0)
         {
-            var tempGameObject = GameObject.Find(UiRightName) as GameObject;
-            var tempRectTrans = tempGameObject.GetComponent(typeof(RectTransform)) as RectTransform;
-            UiRight = tempRectTrans.rect;
+            var TheBorderGameObject = GameObject.Find(UiRightName);
+            var TheBorderRectTransform = TheBorderGameObject.GetComponent(typeof(RectTransform)) as RectTransform;
+            UiRight = TheBorderRectTransform.rect;
         }
 
         // The area left between the borders. For example, 1920x1080 with 200 px on the left and
         // right and 100 px on top gives 1520x980.
-        var TempLengthX = Resolution.x - UiLeft.width - UiRight.width;
-        var TempLengthY = Resolution.y - UiTop.height - UiBottom.height;
+        var AreaLengthX = Resolution.x - UiLeft.width - UiRight.width;
+        var AreaLengthY = Resolution.y - UiTop.height - UiBottom.height;
 
         switch (FillScreenStyle)
         {
             case opC_OrC_FillScreenStyle.FillSmallest:
                 // With 108 px/unit, FillSmallest of 1520x980 gives 980 / 108, about 9.07.
-                TheSmallestPixelDimension = Mathf.Min(TempLengthX, TempLengthY);
+                TheSmallestPixelDimension = Mathf.Min(AreaLengthX, AreaLengthY);
                 DesignedPixelScale *= (TheSmallestPixelDimension) / PixelPerUnit;
                 break;
             case opC_OrC_FillScreenStyle.FillLargest:
-                TheLargestPixelDimension = Mathf.Max(TempLengthX, TempLengthY);
+                TheLargestPixelDimension = Mathf.Max(AreaLengthX, AreaLengthY);
                 DesignedPixelScale *= (TheLargestPixelDimension) / PixelPerUnit;
                 break;
             case opC_OrC_FillScreenStyle.FillRadial:
-                TheLargestPixelDimension = Mathf.Max(TempLengthX, TempLengthY);
+                TheLargestPixelDimension = Mathf.Max(AreaLengthX, AreaLengthY);
                 // sqrt(2) makes the longest remaining side reach the diagonal of the area between
                 // the borders.
                 var TheFactor = Vector3.Distance(new Vector3(1, 1, 0), new Vector3(0, 0, 0));

@@ -92,7 +92,7 @@ public class opC_OrC_InstantiateBasedOnScreen : MonoBehaviour
             // array must be non-empty whenever InstantateCount is above zero.
             TheChosen = Random.Range(0, GameObjectsToInstantiate.Length);
 
-            TheInstance = (GameObject) Instantiate(GameObjectsToInstantiate[TheChosen]);
+            TheInstance = Instantiate(GameObjectsToInstantiate[TheChosen]);
 
             // x and y are uniform over a screen-sized rectangle centred on the world origin, not
             // on the camera. OffsetScreen shifts it by fractions of the screen, so 0.5 moves it

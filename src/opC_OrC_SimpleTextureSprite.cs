@@ -85,7 +85,7 @@ public class opC_OrC_SimpleTextureSprite : MonoBehaviour
 
         // The texture height in world units if one texture pixel filled one screen pixel, for
         // example 1024 / 108, about 9.48.
-        float TextureImagePixelsPerUnit = TextureImageSize.y / PixelPerUnit;
+        float TextureImageHeightInUnits = TextureImageSize.y / PixelPerUnit;
 
         var TextureOffset = new Vector2(0, 0);
         TextureOffset.x = SpriteOrigin.x / TextureImageSize.x;
@@ -111,7 +111,7 @@ public class opC_OrC_SimpleTextureSprite : MonoBehaviour
 
         var DesignedScale = new Vector3();
         // For example, 0.015625 * 9.48 is about 0.148 units, which is 16 px at 108 px/unit.
-        DesignedScale = new Vector3(TextureScale.x * TextureImageSize.x / TextureImageSize.y, TextureScale.y, 1) * TextureImagePixelsPerUnit;
+        DesignedScale = new Vector3(TextureScale.x * TextureImageSize.x / TextureImageSize.y, TextureScale.y, 1) * TextureImageHeightInUnits;
 
         var TheParent = transform.parent;
         // Detaching makes localScale act as world scale. Reattaching with true keeps that world

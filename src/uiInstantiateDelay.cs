@@ -36,17 +36,17 @@ public class UiInstantiateDelay : MonoBehaviour
             for (int i = 0; i < TheGameObjectsToInstantiate.Length; i++)
             {
 
-                GameObject MyGameObject = Instantiate(TheGameObjectsToInstantiate[i], Vector3.zero, Quaternion.identity) as GameObject;
+                GameObject TheInstance = Instantiate(TheGameObjectsToInstantiate[i], Vector3.zero, Quaternion.identity);
 
-                opC_H_BroadCastTriggerId TempScriptBroadCastTriggerId = MyGameObject.GetComponent(typeof(opC_H_BroadCastTriggerId)) as opC_H_BroadCastTriggerId;
+                opC_H_BroadCastTriggerId TheScriptBroadCastTriggerId = TheInstance.GetComponent(typeof(opC_H_BroadCastTriggerId)) as opC_H_BroadCastTriggerId;
                 // A missing component converts to false, so prefabs without a trigger script are
                 // just spawned.
-                if (TempScriptBroadCastTriggerId)
-                    TempScriptBroadCastTriggerId.BroadcastToGameObjects = BroadcastToGameObjects;
+                if (TheScriptBroadCastTriggerId)
+                    TheScriptBroadCastTriggerId.BroadcastToGameObjects = BroadcastToGameObjects;
 
-                opC_H_SendMessageTriggerId TempScriptSendMessageTriggerId = MyGameObject.GetComponent(typeof(opC_H_SendMessageTriggerId)) as opC_H_SendMessageTriggerId;
-                if (TempScriptSendMessageTriggerId)
-                    TempScriptSendMessageTriggerId.SendMessageToGameObjects = SendMessageToGameObjects;
+                opC_H_SendMessageTriggerId TheScriptSendMessageTriggerId = TheInstance.GetComponent(typeof(opC_H_SendMessageTriggerId)) as opC_H_SendMessageTriggerId;
+                if (TheScriptSendMessageTriggerId)
+                    TheScriptSendMessageTriggerId.SendMessageToGameObjects = SendMessageToGameObjects;
             }
 
             // Destroy is deferred until the end of the frame, so the increment below still runs

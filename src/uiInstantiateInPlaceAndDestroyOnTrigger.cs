@@ -41,9 +41,9 @@ public class UiInstantiateInPlaceAndDestroyOnTrigger : MonoBehaviour
 		// Update, so the override is in place before instantiation.
 		if (DoReplaceWithGOVariable)
 		{
-			GameObjectVariable TempGOScript = GetComponent(typeof(GameObjectVariable)) as GameObjectVariable;
-			if (TempGOScript)
-				TheGameObject = TempGOScript.TheGameObject;
+			GameObjectVariable TheGameObjectVariableScript = GetComponent(typeof(GameObjectVariable)) as GameObjectVariable;
+			if (TheGameObjectVariableScript)
+				TheGameObject = TheGameObjectVariableScript.TheGameObject;
 		}
 
 	}

@@ -23,7 +23,7 @@ public class UiNineSlicePanelRetinaOnStart : MonoBehaviour
 		UiHandler ScriptUiHandler = GlobalVariables.UiHandlerScript;	
 		float PPP = GlobalVariables.ThePlatformResolutionData.RetinaPixelsPerPoint;
 
-		// Get V2 from RT
+		// Get NewSize from RT
 		GameObject TheGameObject = gameObject;
 
 		// Get Childrens
@@ -35,7 +35,7 @@ public class UiNineSlicePanelRetinaOnStart : MonoBehaviour
 		for(int i = 0; i < BackUpGameObjects.Length; i++)
 		{
 			// Copy Childs
-			BackUpGameObjects[i] = TheGameObject.transform.GetChild(0).gameObject as GameObject;
+			BackUpGameObjects[i] = TheGameObject.transform.GetChild(0).gameObject;
 			
 			// Make Them Childs Not Addicted With The Mother RT
 			BackUpGameObjects[i].transform.SetParent(ScriptUiHandler.theCanvas.transform , true);
@@ -51,11 +51,11 @@ public class UiNineSlicePanelRetinaOnStart : MonoBehaviour
 		
 		// Set New Scale & Size
 		RectTransform TheRectTransform = TheGameObject.GetComponent(typeof(RectTransform)) as RectTransform;
-		Vector2 V2 = TheRectTransform.rect.size*RetinaSize;
+		Vector2 NewSize = TheRectTransform.rect.size*RetinaSize;
 
 		TheRectTransform.localScale = new Vector3(RetinaScale,RetinaScale,RetinaScale);
 		// sizeDelta equals the rect size only when anchorMin equals anchorMax.
-		TheRectTransform.sizeDelta = V2;
+		TheRectTransform.sizeDelta = NewSize;
 		
 		
 		// Get Childs Back And Changing Them Parent Back To Mother

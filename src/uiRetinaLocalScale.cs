@@ -27,9 +27,9 @@ public class UiRetinaLocalScale : MonoBehaviour
 		float RetinaScale = PPP/RetinaLevel;
 		
 
-		Vector2 V2 = TheRectTransform.localScale;
+		Vector2 OldLocalScale = TheRectTransform.localScale;
 
-		TheRectTransform.localScale = new Vector3(V2.x*RetinaScale, V2.y*RetinaScale, TheRectTransform.localScale.z);
+		TheRectTransform.localScale = new Vector3(OldLocalScale.x*RetinaScale, OldLocalScale.y*RetinaScale, TheRectTransform.localScale.z);
 
 	}
 	

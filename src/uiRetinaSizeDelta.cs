@@ -27,9 +27,9 @@ public class UiRetinaSizeDelta : MonoBehaviour
 		float RetinaSize = PPP/RetinaLevel;
 		
 		
-		Vector2 V2 = TheRectTransform.sizeDelta*RetinaSize;
+		Vector2 NewSizeDelta = TheRectTransform.sizeDelta*RetinaSize;
 
-		TheRectTransform.sizeDelta = new Vector2(V2.x,V2.y);
+		TheRectTransform.sizeDelta = new Vector2(NewSizeDelta.x,NewSizeDelta.y);
 
 	}
 	
