@@ -54,17 +54,17 @@ public class CameraChildScaleToPixelPerfect : MonoBehaviour
     /// </summary>
     public virtual float solveBX()
     {
-        float camZ = BackgroundPositionZ;
+        float Depth = BackgroundPositionZ;
 
-        float beta = (CameraToUse.GetComponent<Camera>().fieldOfView);
+        float FieldOfView = (CameraToUse.GetComponent<Camera>().fieldOfView);
 
-        float gamma = beta*0.5f*Mathf.PI/180.0f;
+        float HalfAngleRadians = FieldOfView*0.5f*Mathf.PI/180.0f;
 
-        float delta = Mathf.Tan(gamma) * camZ;
+        float HalfWidth = Mathf.Tan(HalfAngleRadians) * Depth;
 
-        float  EPS = ScreenWidth/ScreenHeight;
+        float  Aspect = ScreenWidth/ScreenHeight;
 
-        return delta*EPS*2;
+        return HalfWidth*Aspect*2;
     }
 
     public virtual new void ScaleToPixelPerfect()
@@ -86,24 +86,10 @@ public class CameraChildScaleToPixelPerfect : MonoBehaviour
 
         Vector3 ResultScale = GameObjectToScale.transform.localScale;
 
-        var tmp = ResultScale;
-        float TmpX;
-        float TmpY;
-        float TmpZ;
-
-        // Each axis is written back through localScale one at a time. The result is localScale
-        // equal to PixelScaleX on every axis.
-        tmp.x = TmpX = PixelScaleX;
-        GameObjectToScale.transform.localScale = tmp;
-
-        TmpY = PixelScaleX;
-        tmp = GameObjectToScale.transform.localScale;
-        tmp.y = TmpY;
-        GameObjectToScale.transform.localScale = tmp;
-
-        TmpZ = PixelScaleX;
-        tmp = GameObjectToScale.transform.localScale;
-        tmp.z = TmpZ;
-        GameObjectToScale.transform.localScale = tmp;
+        // The result is localScale equal to PixelScaleX on every axis.
+        ResultScale.x = PixelScaleX;
+        ResultScale.y = PixelScaleX;
+        ResultScale.z = PixelScaleX;
+        GameObjectToScale.transform.localScale = ResultScale;
     }
 }

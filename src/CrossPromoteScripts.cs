@@ -29,7 +29,7 @@ public class opC_Crosspromote : MonoBehaviour
 	public GameObject TheCrosspromoteUiImagePrefab;
 	public GameObject TheCrosspromotePopupPrefab;
 	Texture2D TheTexture;
-	WWW www;
+	WWW TheImageRequest;
 	bool DontDisplay;
 	public int InstantiateAfterFrames;
 	public int VisableForFrames;
@@ -57,7 +57,7 @@ public class opC_Crosspromote : MonoBehaviour
 	}
 	
 	public virtual System.Collections.IEnumerator Start() {
-		WWW www;
+		WWW TheJsonRequest;
 		var ThePrefab = GameObject.Find(this.NextScenePrefabVariable);
 		if (!ThePrefab) {
 			Debug.Log("Error: Did not find the NextScenePrefabVariable GameObject");
@@ -69,30 +69,28 @@ public class opC_Crosspromote : MonoBehaviour
 			yield break;
 		}
 		this.NextScenePrefab = TheGameObjectVariableComponent.TheGameObject;
-		www = new WWW(this.TheJsonUrl);
-		yield return www;
-		if (!String.IsNullOrEmpty(www.error)) {
-			Debug.Log(www.error);
+		TheJsonRequest = new WWW(this.TheJsonUrl);
+		yield return TheJsonRequest;
+		if (!String.IsNullOrEmpty(TheJsonRequest.error)) {
+			Debug.Log(TheJsonRequest.error);
 			this.DontDisplay = true;
 			yield break;
 		}
-		var TheLoadedJson = www.text;
-		this.LoadedCrosslinks = JsonUtility.FromJson<Crosslinks>(TheLoadedJson);
+		this.LoadedCrosslinks = JsonUtility.FromJson<Crosslinks>(TheJsonRequest.text);
 		if (this.LoadedCrosslinks.TheCrosslinks.Length == 0) {
 			yield break;
 		}
-		var TheRandomIndex = UnityEngine.Random.Range(0, this.LoadedCrosslinks.TheCrosslinks.Length);
-		this.TheSelectedIndex = (int)TheRandomIndex;
+		this.TheSelectedIndex = UnityEngine.Random.Range(0, this.LoadedCrosslinks.TheCrosslinks.Length);
 		Debug.Log("Json Loaded");
 		var TheImageUrl = this.LoadedCrosslinks.TheCrosslinks[this.TheSelectedIndex].TheImage;
 		this.TheTexture = new Texture2D(4, 4, TextureFormat.DXT1, false);
-		this.www = new WWW(TheImageUrl);
-		yield return this.www;
+		this.TheImageRequest = new WWW(TheImageUrl);
+		yield return this.TheImageRequest;
 		Debug.Log("Image Loaded");
 		this.DontDisplay = false;
-		if (!String.IsNullOrEmpty(this.www.error)) {
+		if (!String.IsNullOrEmpty(this.TheImageRequest.error)) {
 			Debug.Log("Image Not Loaded");
-			Debug.Log(this.www.error);
+			Debug.Log(this.TheImageRequest.error);
 			this.DontDisplay = true;
 		}
 	}
@@ -115,7 +113,7 @@ public class opC_Crosspromote : MonoBehaviour
 			this.NextScene();
 			return;
 		}
-		this.www.LoadImageIntoTexture(this.TheTexture);
+		this.TheImageRequest.LoadImageIntoTexture(this.TheTexture);
 		var NewUiImage = Instantiate(this.TheCrosspromoteUiImagePrefab);
 		var NewPopup = Instantiate(this.TheCrosspromotePopupPrefab);
 		var TheImageComponent = (NewUiImage.GetComponent(typeof(Image)) as Image);

@@ -23,10 +23,9 @@ public class ResolutionHandler : MonoBehaviour {
 		if(ThePlatform == RuntimePlatform.OSXEditor || ThePlatform == RuntimePlatform.WindowsEditor) {
 			
 			//read the json file saved by the game window size editor script
-			string TempString = System.IO.File.ReadAllText("Assets/Editor/GameWindowSize/TheStoredGameWindowSizeData.json");
-			PlatformResolutionData TempData = JsonUtility.FromJson<PlatformResolutionData>(TempString);
+			string TheStoredJson = System.IO.File.ReadAllText("Assets/Editor/GameWindowSize/TheStoredGameWindowSizeData.json");
 			
-			GlobalVariables.ThePlatformResolutionData = TempData;
+			GlobalVariables.ThePlatformResolutionData = JsonUtility.FromJson<PlatformResolutionData>(TheStoredJson);
 		} else {
 		
 			//detect height window size from set GameObject size within script when distributing/ running application

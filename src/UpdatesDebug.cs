@@ -9,7 +9,7 @@ public class UpdatesDebug : MonoBehaviour
 {
 	public String folder;
 	Text TextComponent;
-	int i;
+	int UpdateCount;
 	String realFolder;
 	
 	public UpdatesDebug() {
@@ -19,7 +19,7 @@ public class UpdatesDebug : MonoBehaviour
 	
 	public virtual void Awake() {
 		this.TextComponent = (this.GetComponent(typeof(Text)) as Text);
-		this.i = 0;
+		this.UpdateCount = 0;
 		return;
 	}
 	
@@ -37,8 +37,8 @@ public class UpdatesDebug : MonoBehaviour
 	}
 	
 	public virtual void Update() {
-		this.i += 1;
-		this.TextComponent.text = (i + String.Empty);
+		this.UpdateCount += 1;
+		this.TextComponent.text = (UpdateCount + String.Empty);
 		var filename = String.Format("{0}/{1:D04} shot.png", this.realFolder, Time.frameCount);
 		ScreenCapture.CaptureScreenshot(filename);
 		return;

@@ -143,15 +143,15 @@ public class ppP_PuzzlePiece : MonoBehaviour {
 				DragMe();
 			
 				//snap to goal position
-				Vector3 TempVec = DraggableGameObject.transform.position;
+				Vector3 TheDraggedPosition = DraggableGameObject.transform.position;
 				// Only x and y count for the snap test: the goal's z replaces the lift applied by
 				// DragMe.
-				TempVec.z = GoalPosition.z;
+				TheDraggedPosition.z = GoalPosition.z;
 				
 				if(SnapRelease == true) {
 					// A piece dragged within SnapDistanceUnits of the goal drops there at once,
 					// even with the finger still down.
-					if(Vector3.Distance(GoalPosition, TempVec) < SnapDistanceUnits) {
+					if(Vector3.Distance(GoalPosition, TheDraggedPosition) < SnapDistanceUnits) {
 						StopDragMe();
 					}
 				}			
@@ -283,9 +283,9 @@ public class ppP_PuzzlePiece : MonoBehaviour {
 	}
 	
 	public virtual void SetOffset() {
-		Vector3 TempVec = new Vector3(DraggingTouch.position.x, DraggingTouch.position.y, 0f);//trying to fix warning when compiling for ios
+		Vector3 TheTouchPosition = new Vector3(DraggingTouch.position.x, DraggingTouch.position.y, 0f);//trying to fix warning when compiling for ios
 		// Keeps the grab point under the finger instead of jumping the piece's origin to it.
-		OffsetDistance = DraggableGameObject.transform.position - ScreenPositionOnZeroZ(TempVec);
+		OffsetDistance = DraggableGameObject.transform.position - ScreenPositionOnZeroZ(TheTouchPosition);
 	}
 	
 	//stop dragging the attached gameobject
@@ -334,8 +334,8 @@ public class ppP_PuzzlePiece : MonoBehaviour {
 	
 	//drag the attached gameobject
 	public virtual void DragMe() {
-		Vector3 TempVec = new Vector3(DraggingTouch.position.x, DraggingTouch.position.y, 0f);//trying to fix warning when compiling for ios
-		Vector3 TheScreenPositionOnZeroZ = ScreenPositionOnZeroZ(TempVec);
+		Vector3 TheTouchPosition = new Vector3(DraggingTouch.position.x, DraggingTouch.position.y, 0f);//trying to fix warning when compiling for ios
+		Vector3 TheScreenPositionOnZeroZ = ScreenPositionOnZeroZ(TheTouchPosition);
 		
 		DraggableGameObject.transform.position = TheScreenPositionOnZeroZ + OffsetDistance;
 		
