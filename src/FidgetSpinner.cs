@@ -221,7 +221,7 @@ public class FidgetSpinner : MonoBehaviour {
 	/// </summary>
 	public void SetOffset () {
 		Vector3 TouchPointOnPlane = ScreenPositionOnZeroZ(new Vector3(DraggingTouch.position.x,DraggingTouch.position.y,0));
-		Vector2 SpinnerCenter = new Vector2(DraggableGameObject.transform.position.x,DraggableGameObject.transform.position.y);;
+		Vector2 SpinnerCenter = new Vector2(DraggableGameObject.transform.position.x,DraggableGameObject.transform.position.y);
 		Vector2 TouchPoint = new Vector2(TouchPointOnPlane.x,TouchPointOnPlane.y);
 		float Rotz = AngleBetweenPositions(SpinnerCenter,TouchPoint);
 		OldRotationZ = Rotz;
@@ -255,7 +255,7 @@ public class FidgetSpinner : MonoBehaviour {
 		Vector3 TouchPointOnPlane = ScreenPositionOnZeroZ(new Vector3(DraggingTouch.position.x,DraggingTouch.position.y,0));
 
 
-		Vector2 SpinnerCenter = new Vector2(DraggableGameObject.transform.position.x,DraggableGameObject.transform.position.y);;
+		Vector2 SpinnerCenter = new Vector2(DraggableGameObject.transform.position.x,DraggableGameObject.transform.position.y);
 		Vector2 TouchPoint = new Vector2(TouchPointOnPlane.x,TouchPointOnPlane.y);
 		float Rotz = AngleBetweenPositions(SpinnerCenter,TouchPoint);
 

@@ -27,11 +27,11 @@ public class kG_OSC_LeftRightJump : MonoBehaviour
 
 		
 		
-		float RetinaPixelsPerPoint = GlobalVariables.ThePlatformResolutionData.RetinaPixelsPerPoint;
+		float TempRetinaPixelsPerPoint = GlobalVariables.ThePlatformResolutionData.RetinaPixelsPerPoint;
 		// 1242x2208 px at PPP 3 is 414x736 points. The shorter side, 414, is below 480 and is
 		// kept.
-		Vector2 ScreenPointResolution = GlobalVariables.ThePlatformResolutionData.ScreenPixelResolution/RetinaPixelsPerPoint;
-		float MaxPointWidth = Mathf.Min( ScreenPointResolution.x, ScreenPointResolution.y );
+		Vector2 TempScreenPointResolution = GlobalVariables.ThePlatformResolutionData.ScreenPixelResolution/TempRetinaPixelsPerPoint;
+		float MaxPointWidth = Mathf.Min( TempScreenPointResolution.x, TempScreenPointResolution.y );
 		
 		// Set Max Size
 		MaxPointWidth = Mathf.Min( 480, MaxPointWidth );

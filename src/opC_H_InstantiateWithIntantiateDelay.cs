@@ -68,7 +68,7 @@ public class opC_H_InstantiateWithIntantiateDelay : MonoBehaviour
 		// add named objects to the delay object's send & broadcast
 
 		var i = 0;
-		var TheGameObject = null as GameObject;
+		GameObject TheGameObject = null;
 
 		// broadcast trigger
 		if (AddNamedToBroadcast.Length > 0) { 

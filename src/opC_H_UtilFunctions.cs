@@ -12,7 +12,7 @@ public class opC_H_UtilFunctions : MonoBehaviour
 		{
 			var i = (IntegerArray.Length - 1);
 			while (i > 0) {
-				var RandomIndex = (UnityEngine.Random.Range(0, i + 1) | 0);
+				var RandomIndex = UnityEngine.Random.Range(0, i + 1);
 				var OldValue = IntegerArray[i];
 				IntegerArray[i] = IntegerArray[RandomIndex];
 				IntegerArray[RandomIndex] = OldValue;

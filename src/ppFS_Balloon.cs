@@ -67,7 +67,7 @@ public class Balloon : MonoBehaviour
 
         // The centre is captured once, and later outside moves of the transform are overwritten
         // each frame.
-        TheCenterPosition 				= transform.position;;
+        TheCenterPosition 				= transform.position;
 		for (int i = 0; i < SinMovement.Length; i++)
 		{
 			// A random phase from 0 to 1000 desynchronises balloons that share the same settings.

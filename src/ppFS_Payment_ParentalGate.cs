@@ -19,14 +19,14 @@ public class ppFS_Payment_ParentalGate : MonoBehaviour
 	{
 	    // This shuffles the array in place and returns the same array. Arrays of length 0 or 1
 	    // skip the loop and come back unchanged.
-	    for (int i_1 = TheBuiltInArray.Length - 1; i_1 > 0; i_1--)
+	    for (int i = TheBuiltInArray.Length - 1; i > 0; i--)
 	    {
-	      // The int overload of Random.Range excludes its max, so i_1 + 1 lets j equal i_1. That
+	      // The int overload of Random.Range excludes its max, so i + 1 lets j equal i. That
 	      // lets an element keep its place.
-	      int j = UnityEngine.Random.Range(0, i_1 + 1);
-	      object temp = TheBuiltInArray[i_1];
-	      TheBuiltInArray[i_1] = TheBuiltInArray[j];
-	      TheBuiltInArray[j] = temp;
+	      int j = UnityEngine.Random.Range(0, i + 1);
+	      object TheElement = TheBuiltInArray[i];
+	      TheBuiltInArray[i] = TheBuiltInArray[j];
+	      TheBuiltInArray[j] = TheElement;
 	    }
 	    return TheBuiltInArray;
 	}

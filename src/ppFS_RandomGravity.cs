@@ -74,7 +74,7 @@ public class RandomGravity : MonoBehaviour
         IsInitiated 					= true;     // Script has been initiated
         // The centre is captured once, and every step overwrites transform.position. Moving the
         // transform from elsewhere is therefore undone on the next step.
-        TheCenterPosition 				= transform.position;;
+        TheCenterPosition 				= transform.position;
 		for (int i = 0; i < SinMovement.Length; i++)
 		{
 			// A random phase from 0 to 1000 keeps several copies from wobbling in step.

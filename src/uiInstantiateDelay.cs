@@ -38,15 +38,15 @@ public class UiInstantiateDelay : MonoBehaviour
 
                 GameObject TheInstance = Instantiate(TheGameObjectsToInstantiate[i], Vector3.zero, Quaternion.identity);
 
-                opC_H_BroadCastTriggerId TheScriptBroadCastTriggerId = TheInstance.GetComponent(typeof(opC_H_BroadCastTriggerId)) as opC_H_BroadCastTriggerId;
+                opC_H_BroadCastTriggerId TempScriptBroadCastTriggerId = TheInstance.GetComponent(typeof(opC_H_BroadCastTriggerId)) as opC_H_BroadCastTriggerId;
                 // A missing component converts to false, so prefabs without a trigger script are
                 // just spawned.
-                if (TheScriptBroadCastTriggerId)
-                    TheScriptBroadCastTriggerId.BroadcastToGameObjects = BroadcastToGameObjects;
+                if (TempScriptBroadCastTriggerId)
+                    TempScriptBroadCastTriggerId.BroadcastToGameObjects = BroadcastToGameObjects;
 
-                opC_H_SendMessageTriggerId TheScriptSendMessageTriggerId = TheInstance.GetComponent(typeof(opC_H_SendMessageTriggerId)) as opC_H_SendMessageTriggerId;
-                if (TheScriptSendMessageTriggerId)
-                    TheScriptSendMessageTriggerId.SendMessageToGameObjects = SendMessageToGameObjects;
+                opC_H_SendMessageTriggerId TempScriptSendMessageTriggerId = TheInstance.GetComponent(typeof(opC_H_SendMessageTriggerId)) as opC_H_SendMessageTriggerId;
+                if (TempScriptSendMessageTriggerId)
+                    TempScriptSendMessageTriggerId.SendMessageToGameObjects = SendMessageToGameObjects;
             }
 
             // Destroy is deferred until the end of the frame, so the increment below still runs
