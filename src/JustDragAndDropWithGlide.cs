@@ -117,7 +117,7 @@ public class JustDragAndDropWithGlide : MonoBehaviour {
 	}
 	
 	public void Glide () {
-		DragVelocity *= Mathf.Pow(VelocityDamping, Time.deltaTime);
+		DragVelocity *= Mathf.Pow(VelocityDamping/100, Time.deltaTime);
 		// Velocity is in world units per second, so it is multiplied by deltaTime to get this
 		// frame's movement.
 		Vector3 NewPosition = DraggableGameObject.transform.position + DragVelocity*Time.deltaTime;

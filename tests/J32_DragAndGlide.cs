@@ -36,6 +36,9 @@ public class J32_DragAndGlide : EngineTest
 		Host.Frame(20);
 		Assert.True(box.transform.position.x > x && drag.DragVelocity.x < v && drag.DragVelocity.x > 0);
 		Assert.Equal(1f, box.transform.position.y, 3);
+		// 100 frames after the release the glide has come to rest near where the finger let go.
+		Host.Frame(78);
+		Assert.True(box.transform.position.x - 2.5f < 5.5f && drag.DragVelocity.x < 0.1f);
 		// A finger gone from the touch list with no Ended leaves the object held still where it
 		// was; it does not jump to the corner.
 		Host.Touches(Finger(4, 320, 568, TouchPhase.Began));
